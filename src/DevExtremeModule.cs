@@ -1,0 +1,5 @@
+namespace DevExpress.ExpressApp.Mobile {
+	public enum DevExtremeModule {
+		Viz
+	}
+}

@@ -1,0 +1,8 @@
+namespace DevExpress.ExpressApp.Mobile.Editors
+{
+    public interface IPopupWindowShowActionEditor
+    {
+        void ShowPopupWindow();
+        string ActionId { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DevExpress.ExpressApp.Mobile.Editors {
+    public enum MobilePropertyEditorBindingMode {
+        ViewModel,
+        ListRowItem,
+        ListGroupItem
+    }
+}

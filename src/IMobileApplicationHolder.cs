@@ -1,0 +1,5 @@
+namespace DevExpress.ExpressApp.Mobile {
+    public interface IMobileApplicationHolder {
+        MobileApplication MobileApplication { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace DevExpress.ExpressApp.Mobile
+{
+    public interface IMobileResourcesHolder {
+        string GetMobileResourcesRelativePath();
+    }
+}

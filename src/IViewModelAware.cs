@@ -1,0 +1,5 @@
+namespace DevExpress.ExpressApp.Mobile {
+    public interface IViewModelAware {
+        void Setup(ViewModelManager viewModel);
+    }
+}

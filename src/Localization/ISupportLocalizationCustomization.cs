@@ -1,0 +1,7 @@
+using System;
+
+namespace DevExpress.ExpressApp.Mobile.Localization {
+    public interface ISupportLocalizationCustomization {
+        event EventHandler<LocalizeValueEventArgs> CustomizeLocalizedValue;
+    }
+}

@@ -1,0 +1,5 @@
+namespace DevExpress.ExpressApp.Mobile.SystemModule {
+    public interface IModelActionMobile {
+        ActionKind Kind { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DevExpress.ExpressApp.Mobile.SystemModule {
+	using DevExpress.ExpressApp.SystemModule;
+
+	public class MobileResetViewSettingsController : ResetViewSettingsController {
+		public MobileResetViewSettingsController() {
+			Active["MobileDisable"] = false;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using DevExpress.ExpressApp.Mobile.MobileModel;
+
+namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    [Browsable(false)]
+    public interface IMobileActionContainerControlsCreator {
+        List<Component> CreateControls(ViewModelManager viewModel, ActionComponentFactory actionComponentFactory, List<Command> commands);
+    }
+}
