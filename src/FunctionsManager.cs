@@ -24,7 +24,7 @@ namespace DevExpress.ExpressApp.Mobile {
             
         }
 
-        public static Method GetPredefinedMethod(LogicCall[] calls) {
+        public static Method GetPredefinedMethod(params LogicCall[] calls) {
             return new Method() {
                 Logic = new Logic() {
                     Variables = new LogicVariable[] { 

@@ -44,7 +44,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors
                 OnCustomizeLocalization(args);
                 String localizedValue = args.LocalizedValue;
                 LogicEvent @event = new LogicEvent() {
-                    Flow = LogicFlowEnum.Return,
+                    Flow = LogicEventFlow.Return,
                     ReturnExpr = String.Format(
                         @"{{img:'{0}', text:'{1}'}}",
                         ImageHelper.GetImageBase64(imageName),
@@ -62,7 +62,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors
             return new Method() { Logic = logic, Parameters = new LogicParameter[] { param } };
         }
         protected internal override String BindToCurrentObjectProperty(String propertyName, Object propertyValue) {
-            if(this.BindingMode == ModelBindingMode.OneWay && viewModelManager != null) {
+            if(this.BindingMode == MobilePropertyEditorBindingMode.ListRowItem && viewModelManager != null) {
                 return viewModelManager.BindToModel("CurrentObject." + propertyName, propertyValue);
             }
             else {

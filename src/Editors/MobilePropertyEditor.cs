@@ -9,9 +9,6 @@ using System.Globalization;
 using DevExpress.ExpressApp.DataService;
 
 namespace DevExpress.ExpressApp.Mobile.Editors {
-	public enum MobilePropertyEditorBindingMode {
-		ViewModel, ListGroupItem, Static
-	}
 	public abstract class MobilePropertyEditor : PropertyEditor, IComplexViewItem, ISupportViewEditMode, IViewModelAware, ICalculatedFieldsProvider {
 		protected ViewModelManager viewModelManager;
 		private IObjectSpace objectSpace;
@@ -84,6 +81,14 @@ namespace DevExpress.ExpressApp.Mobile.Editors {
 		protected override void OnControlCreated() {
 			base.OnControlCreated();
 			UpdateEditorState();
+		}
+		private void UpdateEditorState() {
+			Editor editorControl = Control as Editor;
+			if(editorControl != null && viewModelManager != null) {
+				ModelProperty property = viewModelManager.RegisterProperty(MobileStringExtensions.ToClientIdentifier(Id) + "_ReadOnly");
+				property.DefaultValue = !AllowEdit;
+				editorControl["readOnly"] = viewModelManager.BindToModel(property.Name);
+			}
 		}
 		protected virtual object CreateViewModeControlCore() {
 			return new Label() {

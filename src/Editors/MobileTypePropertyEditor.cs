@@ -57,7 +57,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors {
             List<LogicCase> cases = new List<LogicCase>();
             foreach (LookupItem item in DataSource) {
                 LogicEvent logicEvent = new LogicEvent() {
-                    Flow = LogicFlow.Return,
+                    Flow = LogicEventFlow.Return,
                     ReturnExpr = string.Format("{{text:'{0}'}}", item.Title)
                 };
                 LogicCase logicCase = new LogicCase() {
@@ -97,7 +97,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors {
         /// The lookup's title and value members match the item fields, and the control is read-only
         /// while the editor is in view mode.
         /// </summary>
-        protected override Component CreateEditModeControlCore() {
+        protected override MobileModel.Component CreateEditModeControlCore() {
             return new Lookup() {
                 CloseOnOutsideClick = true,
                 DisplayExpression = "title",

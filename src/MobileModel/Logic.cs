@@ -50,6 +50,11 @@ namespace DevExpress.ExpressApp.Mobile.MobileModel {
 		public string ReturnExpr;
 	}
 
+	public static class LogicEventFlow {
+		public const int Return = 0;
+		public const int Set = 1;
+	}
+
 	public class LogicFunctionCall : LogicCall {
 		public LogicFunctionCall() {
 			Type = "Call";

@@ -158,7 +158,7 @@ namespace DevExpress.ExpressApp.Mobile.Services {
             return destImage;
         }
 
-        public static void PrepareJson(JObject json, bool debug) {
+        public static void PrepareJson(JObject json, bool debug = false) {
             if(!debug) {
                 foreach(JObject ds in (IEnumerable<JToken>)json["dataStores"]) {
                     ds.RemoveAll(new string[] { "debugUrl", "debugUrlExpr"});

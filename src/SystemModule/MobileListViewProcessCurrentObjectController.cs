@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.Mobile.Services;
 using DevExpress.ExpressApp.SystemModule;
 namespace DevExpress.ExpressApp.Mobile.SystemModule {
@@ -20,10 +21,10 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
 						WindowManager windowManager = ((MobileApplication)Application).WindowManager;
 						DC.ITypeInfo typeInfo = view.ObjectTypeInfo;
 						var keyKind = new Dictionary<string, string>();
-						string detailViewWindowId = windowManager.CreateWindow(detailView, Editors.ViewEditMode.View);
+						string detailViewWindowId = windowManager.CreateWindow(detailView, DevExpress.ExpressApp.Editors.ViewEditMode.View);
 						keyKind.Add("XafDataService." + typeInfo.FullName.ToClientIdentifier(), detailViewWindowId);
 						foreach(DC.ITypeInfo descendant in typeInfo.Descendants) {
-							detailViewWindowId = windowManager.CreateWindow(Application.FindModelView(Application.FindDetailViewId(descendant.Type)), Editors.ViewEditMode.View);
+							detailViewWindowId = windowManager.CreateWindow(Application.FindModelView(Application.FindDetailViewId(descendant.Type)), DevExpress.ExpressApp.Editors.ViewEditMode.View);
 							keyKind.Add("XafDataService." + descendant.FullName.ToClientIdentifier(), detailViewWindowId);
 						}
 						string windowIdScript = JsonSerializationHelper.Serialize(keyKind, null);

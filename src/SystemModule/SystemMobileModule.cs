@@ -46,7 +46,7 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
             editorDescriptorsFactory.RegisterPropertyEditor("ListProperty", typeof(IEnumerable<>), typeof(MobileLinkToListPropertyEditor), true);
             editorDescriptorsFactory.RegisterPropertyEditor(EditorAliases.StringPropertyEditor, typeof(string), typeof(MobileStringPropertyEditor), true);
             editorDescriptorsFactory.RegisterPropertyEditor(EditorAliases.TimeSpanPropertyEditor, typeof(TimeSpan), typeof(MobileStringPropertyEditor), true);
-            editorDescriptorsFactory.RegisterPropertyEditor(EditorAliases.ImagePropertyEditor, typeof(Image), typeof(MobileImagePropertyEditor), true);
+            editorDescriptorsFactory.RegisterPropertyEditor(EditorAliases.ImagePropertyEditor, typeof(System.Drawing.Image), typeof(MobileImagePropertyEditor), true);
             editorDescriptorsFactory.RegisterPropertyEditor(EditorAliases.ImagePropertyEditor, typeof(Byte[]), typeof(MobileImagePropertyEditor), false);
             editorDescriptorsFactory.RegisterPropertyEditor(EditorAliases.EnumPropertyEditor, typeof(Enum), typeof(MobileEnumPropertyEditor), true);
             editorDescriptorsFactory.RegisterPropertyEditor(EditorAliases.ColorPropertyEditor, typeof(Color), typeof(MobileColorPickerPropertyEditor), true);

@@ -180,7 +180,7 @@ namespace DevExpress.ExpressApp.Mobile.Templates {
 				parametrizedEditor = new DateBox();
 			}
 			else if(actionValueType == typeof(Boolean)) {
-				parametrizedEditor = new Switch();
+				parametrizedEditor = new MobileModel.Switch();
 			}
 			else if(actionValueType == typeof(int) || actionValueType == typeof(Decimal)
 				|| actionValueType == typeof(float) || actionValueType == typeof(double)) {

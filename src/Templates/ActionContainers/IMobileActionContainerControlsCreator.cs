@@ -6,6 +6,6 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
     [EditorBrowsable(EditorBrowsableState.Never)]
     [Browsable(false)]
     public interface IMobileActionContainerControlsCreator {
-        List<Component> CreateControls(ViewModelManager viewModel, ActionComponentFactory actionComponentFactory, List<Command> commands);
+        List<MobileModel.Component> CreateControls(ViewModelManager viewModel, ActionComponentFactory actionComponentFactory, List<Command> commands);
     }
 }

@@ -94,7 +94,7 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
                                     // A client window is created only while the client application
                                     // is being built. Otherwise view stays null.
                                     if(app.ClientApplicationCreating) {
-                                        Model.IModelView modelView = app.Model.Views[shortcut.ViewId];
+                                        DevExpress.ExpressApp.Model.IModelView modelView = app.Model.Views[shortcut.ViewId];
                                         view = app.WindowManager.CreateWindow(modelView, ViewEditMode.View);
                                     }
                                     NavigationItemGlobalModelExtender extender = new NavigationItemGlobalModelExtender(item, view, app, singleChoiceAction);

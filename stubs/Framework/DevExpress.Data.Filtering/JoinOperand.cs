@@ -1,0 +1,6 @@
+// Stand-in for the application framework: DevExpress.Data.Filtering.JoinOperand, only the members the module calls.
+namespace DevExpress.Data.Filtering {
+	public class JoinOperand : CriteriaOperator {
+		public override T Accept<T>(ICriteriaVisitor<T> visitor) { return ((IClientCriteriaVisitor<T>)visitor).Visit(this); }
+	}
+}

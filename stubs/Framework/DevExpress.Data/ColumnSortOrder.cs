@@ -1,0 +1,7 @@
+// Stand-in for the application framework: DevExpress.Data.ColumnSortOrder, only the members the module calls.
+namespace DevExpress.Data {
+	public enum ColumnSortOrder {
+		None,
+		Descending,
+	}
+}

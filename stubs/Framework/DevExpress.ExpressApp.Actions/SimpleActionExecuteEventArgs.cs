@@ -1,0 +1,5 @@
+// Stand-in for the application framework: DevExpress.ExpressApp.Actions.SimpleActionExecuteEventArgs, only the members the module calls.
+namespace DevExpress.ExpressApp.Actions {
+	public class SimpleActionExecuteEventArgs : EventArgs {
+	}
+}

@@ -1,0 +1,6 @@
+// Stand-in for the application framework: DevExpress.ExpressApp.Utils.Guard, only the members the module calls.
+namespace DevExpress.ExpressApp.Utils {
+	public static class Guard {
+		public static void ArgumentNotNull(object value, string name) { }
+	}
+}

@@ -1,0 +1,6 @@
+// Stand-in for the application framework: DevExpress.ExpressApp.LoggingOffEventArgs, only the members the module calls.
+namespace DevExpress.ExpressApp {
+	public class LoggingOffEventArgs : EventArgs {
+		public LoggingOffEventArgs(object logonParameters, bool cancel) { }
+	}
+}
