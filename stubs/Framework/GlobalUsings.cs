@@ -37,3 +37,4 @@ global using DevExpress.Xpo;
 global using DevExpress.Xpo.DB;
 global using DevExpress.Xpo.Metadata;
 global using DevExpress.Utils;
+global using DevExpress.Persistent.BaseImpl;

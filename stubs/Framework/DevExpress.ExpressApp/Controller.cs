@@ -5,6 +5,8 @@ namespace DevExpress.ExpressApp {
 		public IEnumerable<ActionBase> Actions { get; set; }
 		public BoolList Active { get; set; }
 		public Frame Frame { get; set; }
+		internal void SetFrame(Frame frame) { Frame = frame; }
+		internal virtual void SetView(View view) { }
 		protected virtual void OnActivated() { }
 		protected virtual void OnDeactivated() { }
 	}

@@ -1,18 +1,11 @@
 // Stand-in for the application framework: DevExpress.ExpressApp.XafApplication, only the members the module calls.
 namespace DevExpress.ExpressApp {
-	public abstract class XafApplication : IDisposable {
+	public abstract partial class XafApplication : IDisposable {
 		public virtual void Dispose() { }
 		protected List<IObjectSpaceProvider> objectSpaceProviders;
-		protected virtual bool IsCompatibilityChecked { get; set; }
 		protected virtual LayoutManager CreateLayoutManagerCore(bool simple) { throw new NotImplementedException(); }
-		protected virtual void LoadUserDifferences() { }
 		public void Logon() { }
-		protected void InitializeLanguage() { }
-		public string ApplicationName { get; set; }
 		protected virtual SettingsStorage CreateLogonParameterStoreCore() { throw new NotImplementedException(); }
-		protected virtual bool IsSharedModel { get; set; }
-		protected virtual bool CanLoadTypesInfo() { throw new NotImplementedException(); }
-		protected virtual ApplicationModelManager CreateModelManager(IEnumerable<Type> boModelTypes) { throw new NotImplementedException(); }
 		protected abstract ShowViewStrategyBase CreateShowViewStrategy();
 		protected virtual PropertyCollectionSource CreatePropertyCollectionSourceCore(IObjectSpace objectSpace, Type masterObjectType, object masterObject, IMemberInfo memberInfo, CollectionSourceDataAccessMode dataAccessMode, CollectionSourceMode mode) { throw new NotImplementedException(); }
 		protected abstract IFrameTemplate CreateDefaultTemplate(TemplateContext context);
@@ -29,11 +22,9 @@ namespace DevExpress.ExpressApp {
 		public IObjectSpace CreateObjectSpace() { throw new NotImplementedException(); }
 		public IObjectSpace CreateObjectSpace(Type objectType) { throw new NotImplementedException(); }
 		public virtual Window MainWindow { get; set; }
-		protected virtual void CheckCompatibilityCore() { }
 		protected virtual LogonController CreateLogonController() { throw new NotImplementedException(); }
 		public T CreateController<T>() where T : Controller, new() { throw new NotImplementedException(); }
 		protected virtual List<Controller> CreateLogonWindowControllers() { throw new NotImplementedException(); }
-		protected virtual void OnSetupComplete() { }
 		protected void EnsureShowViewStrategy() { }
 		protected virtual bool UseNestedObjectSpace(Frame sourceFrame, TargetWindow targetWindow, Type objectType) { throw new NotImplementedException(); }
 		public virtual void LogOff() { }
@@ -43,23 +34,14 @@ namespace DevExpress.ExpressApp {
 		public ISecurityStrategyBase Security { get; set; }
 		public Window CreateWindow(TemplateContext context, ICollection<Controller> controllers, bool isMain, bool activateControllersImmediately) { throw new NotImplementedException(); }
 		public Window CreateWindow(TemplateContext context, ICollection<Controller> controllers, bool isMain, bool activateControllersImmediately, View view) { throw new NotImplementedException(); }
-		protected virtual void OnCustomizeLanguage(CustomizeLanguageEventArgs args) { }
-		public event EventHandler<CustomizeLanguageEventArgs> InternalCustomizeLanguage;
 		public event EventHandler CustomizeApplicationConfig;
 		protected virtual void DisposeCore() { }
-		protected virtual ModelDifferenceStore CreateModelDifferenceStoreCore() { throw new NotImplementedException(); }
-		public void Setup() { }
-		public void CheckCompatibility() { }
-		public IModelApplication Model { get; set; }
 		public IEditorsFactory EditorFactory { get; set; }
 		public CollectionSourceBase CreateCollectionSource(IObjectSpace objectSpace, Type objectType, string listViewID, CollectionSourceDataAccessMode dataAccessMode, CollectionSourceMode mode) { throw new NotImplementedException(); }
 		public CollectionSourceMode DefaultCollectionSourceMode { get; set; }
 		public ListView CreateListView(IModelListView modelListView, CollectionSourceBase collectionSource, bool isRoot) { throw new NotImplementedException(); }
 		public DetailView CreateDetailView(IObjectSpace objectSpace, IModelDetailView modelDetailView, bool isRoot, object obj) { throw new NotImplementedException(); }
 		public event EventHandler<LogonEventArgs> LoggedOn;
-		public ModuleList Modules { get; set; }
-		public CheckCompatibilityType CheckCompatibilityType { get; set; }
-		public DatabaseUpdateMode DatabaseUpdateMode { get; set; }
 		public bool OptimizedControllersCreation { get; set; }
 		public LayoutManager CreateLayoutManager(bool simple) { throw new NotImplementedException(); }
 		protected XafApplication() { }

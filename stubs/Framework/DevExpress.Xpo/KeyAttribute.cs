@@ -1,0 +1,5 @@
+// Stand-in for the application framework's persistence layer: DevExpress.Xpo.KeyAttribute, marks business classes and members for the object store.
+namespace DevExpress.Xpo {
+	public class KeyAttribute : Attribute {
+	}
+}
