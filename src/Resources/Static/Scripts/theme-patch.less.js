@@ -1,0 +1,1 @@
+ .dx-list-item-selected { background-color: @base-accent; color: @toolbar-color; }

@@ -1,0 +1,1 @@
+window.xafMobileConfig = { Version: '17.2.4' };

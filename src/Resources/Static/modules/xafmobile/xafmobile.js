@@ -1,0 +1,1 @@
+window.xafmobile = window.xafmobile || {};
