@@ -2,12 +2,15 @@
 namespace DevExpress.ExpressApp.DC {
 	public interface ITypeInfo {
 		Type Type { get; }
+		string Name { get; }
+		string FullName { get; }
+		ITypeInfo Base { get; }
 		bool IsPersistent { get; }
 		IMemberInfo KeyMember { get; }
+		IMemberInfo DefaultMember { get; }
+		IEnumerable<IMemberInfo> Members { get; }
 		IMemberInfo FindMember(string name);
 		T FindAttribute<T>() where T : Attribute;
-		string FullName { get; }
 		IEnumerable<ITypeInfo> Descendants { get; }
-		IMemberInfo DefaultMember { get; }
 	}
 }
