@@ -12,7 +12,9 @@ namespace DevExpress.ExpressApp {
 		public object Control { get; set; }
 		public bool IsControlCreated { get; set; }
 		public void BreakLinksToControls() { }
-		public void CreateControls() { }
+		public void CreateControls() { ControlsCreated?.Invoke(this, EventArgs.Empty); }
+		// Raised at the end of CreateControls; ViewController.OnViewControlsCreated follows it.
+		public event EventHandler ControlsCreated;
 		public event EventHandler ControlsCreating;
 	}
 }
