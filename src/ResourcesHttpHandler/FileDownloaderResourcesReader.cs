@@ -106,7 +106,7 @@ namespace DevExpress.ExpressApp.Mobile.ResourcesHttpHandler {
 
         protected virtual string GetFullPathInCache(string fileName) {
             string cacheDirectory = MobileCacheLocationDirectoryPath();
-            return Path.Combine(cacheDirectory, fileName).Replace("/", "\\");
+            return Path.Combine(cacheDirectory, fileName).Replace('/', Path.DirectorySeparatorChar);
         }
 
         private bool IsInCacheDirectory(string fullPathInCache) {

@@ -13,7 +13,7 @@ namespace DevExpress.ExpressApp.Mobile.ResourcesHttpHandler {
         public bool TryReadResource(string resourceName, out byte[] contents) {
             string additionalStaticDirectoryPath = System.Configuration.ConfigurationManager.AppSettings[configFileResourcesDirectoryVariableName];
             if (additionalStaticDirectoryPath != null && additionalStaticDirectoryPath.Length > 0) {
-                string alteredResourceFileName = resourceName.Replace("/", "\\");
+                string alteredResourceFileName = resourceName.Replace('/', Path.DirectorySeparatorChar);
                 string mobileStaticFilesLocationDirectoryFullName = MobileStaticFilesLocationDirectoryPath(additionalStaticDirectoryPath);
                 CheckAdditionalStaticDirectoryPathCorrectness(mobileStaticFilesLocationDirectoryFullName);
 
