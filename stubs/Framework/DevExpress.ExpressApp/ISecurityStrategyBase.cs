@@ -2,6 +2,9 @@
 namespace DevExpress.ExpressApp {
 	public interface ISecurityStrategyBase {
 		bool NeedLogonParameters { get; }
+		object LogonParameters { get; }
+		// Checks LogonParameters against the user objects of the object space; throws when they do not fit.
+		void Logon(IObjectSpace objectSpace);
 		void Logoff();
 	}
 }

@@ -4,17 +4,13 @@ namespace DevExpress.ExpressApp {
 		public virtual void Dispose() { }
 		protected List<IObjectSpaceProvider> objectSpaceProviders;
 		protected virtual LayoutManager CreateLayoutManagerCore(bool simple) { throw new NotImplementedException(); }
-		public void Logon() { }
 		protected virtual SettingsStorage CreateLogonParameterStoreCore() { throw new NotImplementedException(); }
 		protected abstract ShowViewStrategyBase CreateShowViewStrategy();
 		protected virtual PropertyCollectionSource CreatePropertyCollectionSourceCore(IObjectSpace objectSpace, Type masterObjectType, object masterObject, IMemberInfo memberInfo, CollectionSourceDataAccessMode dataAccessMode, CollectionSourceMode mode) { throw new NotImplementedException(); }
 		protected abstract IFrameTemplate CreateDefaultTemplate(TemplateContext context);
 		protected virtual Window CreateWindowCore(TemplateContext context, ICollection<Controller> controllers, bool isMain, bool activateControllersImmediately) { throw new NotImplementedException(); }
 		protected virtual string GetTraceLogDirectory() { throw new NotImplementedException(); }
-		protected PopupWindowShowAction CreateLogonAction() { throw new NotImplementedException(); }
 		protected TemplateContext CalculateContext(TemplateContext context, string viewID) { throw new NotImplementedException(); }
-		protected virtual bool OnLogonFailed(object logonParameters, Exception e) { throw new NotImplementedException(); }
-		public int MaxLogonAttemptCount { get; set; }
 		public ShowViewStrategyBase ShowViewStrategy { get; set; }
 		public string FindDetailViewId(object obj, View sourceView) { throw new NotImplementedException(); }
 		public string FindDetailViewId(Type objectType) { throw new NotImplementedException(); }
@@ -22,16 +18,9 @@ namespace DevExpress.ExpressApp {
 		public IObjectSpace CreateObjectSpace() { throw new NotImplementedException(); }
 		public IObjectSpace CreateObjectSpace(Type objectType) { throw new NotImplementedException(); }
 		public virtual Window MainWindow { get; set; }
-		protected virtual LogonController CreateLogonController() { throw new NotImplementedException(); }
 		public T CreateController<T>() where T : Controller, new() { throw new NotImplementedException(); }
-		protected virtual List<Controller> CreateLogonWindowControllers() { throw new NotImplementedException(); }
 		protected void EnsureShowViewStrategy() { }
 		protected virtual bool UseNestedObjectSpace(Frame sourceFrame, TargetWindow targetWindow, Type objectType) { throw new NotImplementedException(); }
-		public virtual void LogOff() { }
-		public bool IsLoggedOn { get; set; }
-		protected virtual void OnLoggingOff(LoggingOffEventArgs args) { }
-		protected virtual void OnLoggedOff() { }
-		public ISecurityStrategyBase Security { get; set; }
 		public Window CreateWindow(TemplateContext context, ICollection<Controller> controllers, bool isMain, bool activateControllersImmediately) { throw new NotImplementedException(); }
 		public Window CreateWindow(TemplateContext context, ICollection<Controller> controllers, bool isMain, bool activateControllersImmediately, View view) { throw new NotImplementedException(); }
 		public event EventHandler CustomizeApplicationConfig;
@@ -41,7 +30,6 @@ namespace DevExpress.ExpressApp {
 		public CollectionSourceMode DefaultCollectionSourceMode { get; set; }
 		public ListView CreateListView(IModelListView modelListView, CollectionSourceBase collectionSource, bool isRoot) { throw new NotImplementedException(); }
 		public DetailView CreateDetailView(IObjectSpace objectSpace, IModelDetailView modelDetailView, bool isRoot, object obj) { throw new NotImplementedException(); }
-		public event EventHandler<LogonEventArgs> LoggedOn;
 		public bool OptimizedControllersCreation { get; set; }
 		public LayoutManager CreateLayoutManager(bool simple) { throw new NotImplementedException(); }
 		protected XafApplication() { }
