@@ -1,8 +1,11 @@
-// Stand-in for the application framework: DevExpress.Data.Filtering.BinaryOperatorType, only the members the module calls.
+// Stand-in for the application framework: DevExpress.Data.Filtering.BinaryOperatorType, the comparison operators of criteria.
 namespace DevExpress.Data.Filtering {
 	public enum BinaryOperatorType {
 		Equal,
-		GreaterOrEqual,
+		NotEqual,
+		Greater,
+		Less,
 		LessOrEqual,
+		GreaterOrEqual,
 	}
 }

@@ -1,10 +1,7 @@
-// Stand-in for the application framework: DevExpress.Data.Filtering.CriteriaOperatorCollection, only the members the module calls.
+// Stand-in for the application framework: DevExpress.Data.Filtering.CriteriaOperatorCollection, the operand list of group, in and function operators.
 namespace DevExpress.Data.Filtering {
-	public class CriteriaOperatorCollection : IEnumerable<CriteriaOperator> {
-		public int Count { get; set; }
-		public CriteriaOperator this[int index] { get { throw new NotImplementedException(); } set { } }
-		public void Add(CriteriaOperator item) { }
-		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-		public IEnumerator<CriteriaOperator> GetEnumerator() { throw new NotImplementedException(); }
+	public class CriteriaOperatorCollection : List<CriteriaOperator> {
+		public CriteriaOperatorCollection() { }
+		public CriteriaOperatorCollection(IEnumerable<CriteriaOperator> operands) : base(operands) { }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the application framework: DevExpress.Data.Filtering.UnaryOperatorType, only the members the module calls.
+// Stand-in for the application framework: DevExpress.Data.Filtering.UnaryOperatorType, the unary operators of criteria.
 namespace DevExpress.Data.Filtering {
 	public enum UnaryOperatorType {
 		Not,
