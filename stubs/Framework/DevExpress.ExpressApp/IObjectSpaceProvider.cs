@@ -1,5 +1,6 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.IObjectSpaceProvider, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.IObjectSpaceProvider, creates object spaces over one data store.
 namespace DevExpress.ExpressApp {
 	public interface IObjectSpaceProvider {
+		IObjectSpace CreateObjectSpace();
 	}
 }
