@@ -39,8 +39,10 @@ namespace Mobile.Tests {
             Guid key = new Guid("0f8fad5b-d9cb-469f-a165-70867728950e");
             Assert.Equal("Department/Oid eq guid'0f8fad5b-d9cb-469f-a165-70867728950e'", ODataFilter("[Department] = ?", new Department() { Oid = key }));
             Assert.Equal("Department/Oid eq guid'0f8fad5b-d9cb-469f-a165-70867728950e'", ODataFilter("[Department.Oid] = {0f8fad5b-d9cb-469f-a165-70867728950e}"));
-            // Date functions become today's date literal.
-            Assert.Equal("[\"Birthday\",\"<\"," + Literal("datetime'" + DateTime.Today.ToString("yyyy-MM-dd") + "T00:00:00'") + "]", JSArray("[Birthday] < LocalDateTimeToday()"));
+            // Date functions become today's date literal, in the visitor and in the filter-array processor alone.
+            string today = "[\"Birthday\",\"<\"," + Literal("datetime'" + DateTime.Today.ToString("yyyy-MM-dd") + "T00:00:00'") + "]";
+            Assert.Equal(today, JSArray("[Birthday] < LocalDateTimeToday()"));
+            Assert.Equal(today, JsonSerializationHelper.Serialize(new CriteriaToJSArrayProcessor(typeof(Contact)).Process(CriteriaOperator.Parse("[Birthday] < LocalDateTimeToday()"))));
             Assert.IsType<InvalidOperationException>(Catch(() => ODataFilter("[Missing] = 1")));
         }
 
