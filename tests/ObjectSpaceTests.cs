@@ -5,6 +5,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Mobile;
+using DevExpress.ExpressApp.Mobile.Editors;
 using DevExpress.ExpressApp.Xpo;
 using Xunit;
 
@@ -16,6 +17,11 @@ namespace Mobile.Tests {
             }
         }
 
+        abstract class LookupKeyFinder : MobileObjectPropertyEditorBase {
+            LookupKeyFinder() : base(null, null) { }
+            public static object Find(IObjectSpace objectSpace, Type type, object key) { return FindObjectByKey(objectSpace, type, key); }
+        }
+
         [Fact]
         public void GetObjectByKeyFindsCommittedObjectByTheClientsKey() {
             XPObjectSpaceProvider provider = new XPObjectSpaceProvider("ObjectSpaceTests.Key");
@@ -25,6 +31,9 @@ namespace Mobile.Tests {
             objectSpace.CommitChanges();
             Assert.Same(contact, KeyLookup.Find(provider.CreateObjectSpace(), typeof(Contact), contact.Oid.ToString()));
             Assert.Null(KeyLookup.Find(provider.CreateObjectSpace(), typeof(Contact), Guid.NewGuid().ToString()));
+            // The lookup editors' key search: the text key converted, else a key criteria; a malformed key finds nothing.
+            Assert.Same(contact, LookupKeyFinder.Find(provider.CreateObjectSpace(), typeof(Contact), contact.Oid.ToString()));
+            Assert.Null(LookupKeyFinder.Find(provider.CreateObjectSpace(), typeof(Contact), "not a key"));
         }
 
         [Fact]

@@ -78,13 +78,12 @@ namespace DevExpress.Data.Filtering.Helpers {
 		bool IsComparable(object left, object right) {
 			return IsNumber(left) && IsNumber(right) || left is string || right is string || left.GetType() == right.GetType() && left is IComparable;
 		}
-		// Numbers (and enums) compare by value, an enum or Guid with text by parsing the text, text by the case sensitivity.
+		// Numbers (and enums) compare by value, a Guid with its text form by parsing the text, other values with text as text (an enum by its name), text by the case sensitivity.
 		int Compare(object left, object right) {
 			if(left == null || right == null) return left == null ? (right == null ? 0 : -1) : 1;
 			if(left is string && !(right is string)) return -Compare(right, left);
 			if(right is string) {
-				if(left is Enum) right = Enum.Parse(left.GetType(), (string)right);
-				else if(left is Guid) right = Guid.Parse((string)right);
+				if(left is Guid && Guid.TryParse((string)right, out Guid guid)) right = guid;
 				else if(!(left is string)) left = Convert.ToString(left, CultureInfo.InvariantCulture);
 			}
 			if(left is string) return string.Compare((string)left, (string)right, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);

@@ -35,12 +35,17 @@ namespace DevExpress.ExpressApp.Xpo {
 		public object FindObject(Type objectType, CriteriaOperator criteria) {
 			return GetObjects(objectType, criteria).Cast<object>().FirstOrDefault();
 		}
-		// The key is first converted to the key member's type (e.g. the text of a Guid or of a number).
+		// The key is first converted to the key member's type (e.g. the text of a Guid or of a number); a key that does not convert finds nothing.
 		public object GetObjectByKey(Type objectType, object key) {
 			IMemberInfo keyMember = TypeInfo(objectType).KeyMember;
 			if(keyMember == null || key == null) return null;
 			if(!keyMember.MemberType.IsInstanceOfType(key)) {
-				key = key is string ? TypeDescriptor.GetConverter(keyMember.MemberType).ConvertFromInvariantString((string)key) : Convert.ChangeType(key, keyMember.MemberType, CultureInfo.InvariantCulture);
+				try {
+					key = key is string ? TypeDescriptor.GetConverter(keyMember.MemberType).ConvertFromInvariantString((string)key) : Convert.ChangeType(key, keyMember.MemberType, CultureInfo.InvariantCulture);
+				}
+				catch(Exception) {
+					return null;
+				}
 			}
 			return FindObject(objectType, new BinaryOperator(keyMember.Name, key));
 		}
