@@ -2,6 +2,7 @@
 namespace DevExpress.Data {
 	public enum ColumnSortOrder {
 		None,
+		Ascending,
 		Descending,
 	}
 }

@@ -1,7 +1,10 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.Core.ModelNodesGeneratorBase, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.Core.ModelNodesGeneratorBase, fills a model node with generated child nodes.
 namespace DevExpress.ExpressApp.Model.Core {
 	public abstract class ModelNodesGeneratorBase {
 		protected abstract void GenerateNodesCore(ModelNode node);
 		protected ModelNodesGeneratorBase() { }
+		internal void GenerateNodes(ModelNode node) {
+			GenerateNodesCore(node);
+		}
 	}
 }

@@ -1,5 +1,8 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelAction, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelAction, the model of a controller's action.
 namespace DevExpress.ExpressApp.Model {
 	public interface IModelAction : IModelNode {
+		string Id { get; }
+		string Caption { get; set; }
+		string ImageName { get; set; }
 	}
 }

@@ -1,10 +1,13 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelApplication, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelApplication, the application model's root node.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelApplication {
-		string Title { get; }
-		string Logo { get; }
+	public interface IModelApplication : IModelNode {
+		string Title { get; set; }
+		string Logo { get; set; }
 		IModelViews Views { get; }
 		IModelBOModel BOModel { get; }
 		IModelViewItemsApplication ViewItems { get; }
+		IModelRootNavigationItems NavigationItems { get; }
+		IModelActions Actions { get; }
+		IModelOptions Options { get; }
 	}
 }

@@ -1,6 +1,7 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelBOModel, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelBOModel, the business classes of the model.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelBOModel {
+	public interface IModelBOModel : IModelNode, IModelList<IModelClass> {
+		IModelClass this[string id] { get; }
 		IModelClass GetClass(Type type);
 	}
 }

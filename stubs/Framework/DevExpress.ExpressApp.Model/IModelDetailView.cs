@@ -1,5 +1,5 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelDetailView, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelDetailView, a detail view (items and layout).
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelDetailView : IModelObjectView {
+	public interface IModelDetailView : IModelObjectView, IModelCompositeView {
 	}
 }

@@ -1,9 +1,9 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelLayoutGroup, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelLayoutGroup, a group of layout elements.
 namespace DevExpress.ExpressApp.Model {
 	public interface IModelLayoutGroup : IModelViewLayoutElement, IModelList<IModelViewLayoutElement> {
-		FlowDirection Direction { get; }
-		Locations CaptionLocation { get; }
-		bool? ShowCaption { get; }
-		string Caption { get; }
+		FlowDirection Direction { get; set; }
+		Locations CaptionLocation { get; set; }
+		bool? ShowCaption { get; set; }
+		string Caption { get; set; }
 	}
 }

@@ -1,7 +1,7 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelLayoutViewItem, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelLayoutViewItem, a layout element showing a view item (ViewItem: the view's item with the same id unless set).
 namespace DevExpress.ExpressApp.Model {
 	public interface IModelLayoutViewItem : IModelViewLayoutElement {
-		IModelViewItem ViewItem { get; }
+		IModelViewItem ViewItem { get; set; }
 		bool? ShowCaption { get; set; }
 	}
 }

@@ -1,5 +1,6 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelList, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelList, a model node listing child nodes.
 namespace DevExpress.ExpressApp.Model {
 	public interface IModelList<T> : IEnumerable<T> {
+		int Count { get; }
 	}
 }

@@ -1,13 +1,14 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelMemberViewItem, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelMemberViewItem, a view item showing a member.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelMemberViewItem : IModelViewItem {
-		int MaxLength { get; }
-		string ToolTip { get; }
-		int RowCount { get; }
-		int ImageEditorFixedWidth { get; }
-		int ImageEditorFixedHeight { get; }
-		string LookupProperty { get; }
-		IModelView View { get; }
-		LookupEditorMode LookupEditorMode { get; }
+	public interface IModelMemberViewItem : IModelViewItem, IModelCommonMemberViewItem {
+		IModelMember ModelMember { get; }
+		int MaxLength { get; set; }
+		string ToolTip { get; set; }
+		int RowCount { get; set; }
+		int ImageEditorFixedWidth { get; set; }
+		int ImageEditorFixedHeight { get; set; }
+		string LookupProperty { get; set; }
+		IModelView View { get; set; }
+		LookupEditorMode LookupEditorMode { get; set; }
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelOptions, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelOptions, the application's options.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelOptions {
+	public interface IModelOptions : IModelNode {
 	}
 }

@@ -1,6 +1,5 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelPropertyEditor, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelPropertyEditor, a detail view item editing a member.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelPropertyEditor {
-		Type PropertyEditorType { get; }
+	public interface IModelPropertyEditor : IModelMemberViewItem {
 	}
 }

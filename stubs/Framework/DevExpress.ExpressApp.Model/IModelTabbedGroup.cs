@@ -1,7 +1,6 @@
 // Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelTabbedGroup, only the members the module calls.
 namespace DevExpress.ExpressApp.Model {
 	public interface IModelTabbedGroup : IModelViewLayoutElement, IModelList<IModelViewLayoutElement> {
-		int Count { get; }
 		Locations CaptionLocation { get; }
 	}
 }

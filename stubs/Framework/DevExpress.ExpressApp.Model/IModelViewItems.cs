@@ -1,6 +1,6 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelViewItems, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelViewItems, the items of a composite view by id.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelViewItems {
+	public interface IModelViewItems : IModelNode, IModelList<IModelViewItem> {
 		IModelViewItem this[string id] { get; }
 	}
 }

@@ -1,6 +1,6 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelViewItemsApplication, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelViewItemsApplication, the application's view item settings.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelViewItemsApplication {
+	public interface IModelViewItemsApplication : IModelNode {
 		IModelRegisteredPropertyEditors PropertyEditors { get; }
 	}
 }

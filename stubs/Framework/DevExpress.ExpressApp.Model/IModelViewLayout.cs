@@ -1,5 +1,5 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelViewLayout, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelViewLayout, the layout of a composite view.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelViewLayout {
+	public interface IModelViewLayout : IModelNode, IModelList<IModelViewLayoutElement> {
 	}
 }

@@ -1,6 +1,6 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelViews, only the members the module calls.
+// Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelViews, the views by id.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelViews : IEnumerable<IModelView> {
+	public interface IModelViews : IModelNode, IModelList<IModelView> {
 		IModelView this[string id] { get; }
 	}
 }
