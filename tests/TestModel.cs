@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Mobile;
+using DevExpress.ExpressApp.Mobile.SystemModule;
+using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Xpo;
 
@@ -8,18 +12,37 @@ namespace Mobile.Tests {
     // Small business classes shared by the tests.
     public enum Priority { Low, Normal, High }
 
-    [DefaultProperty("Title")]
+    [NavigationItem, DefaultProperty("Title")]
     public class Department : BaseObject {
         public string Title { get; set; }
         [Association("Department-Contacts")]
         public IList<Contact> Contacts { get; } = new List<Contact>();
     }
 
+    [NavigationItem, DefaultProperty("FullName")]
     public class Contact : BaseObject {
         public string Name { get; set; }
         public int Age { get; set; }
         public DateTime Birthday { get; set; }
         public Priority Priority { get; set; }
         public Department Department { get; set; }
+        [NonPersistent]
+        public string FullName { get { return Name + (Department != null ? " (" + Department.Title + ")" : ""); } }
+    }
+
+    // The application the tests set up: the mobile system module and a module exporting the classes above.
+    public class TestModule : ModuleBase {
+        public TestModule() {
+            AdditionalExportedTypes.Add(typeof(Department));
+            AdditionalExportedTypes.Add(typeof(Contact));
+        }
+    }
+
+    public class TestApplication : MobileApplication {
+        public TestApplication() {
+            ApplicationName = "TestApplication";
+            Modules.Add(new SystemMobileModule());
+            Modules.Add(new TestModule());
+        }
     }
 }

@@ -44,17 +44,20 @@ namespace DevExpress.ExpressApp.DC {
 				return attribute == null || attribute.Browsable;
 			}
 		}
-		public bool IsAssociation { get { return FindAttribute<AssociationAttribute>() != null; } }
-		// The other side of an association: the reference typed as the owner in the element class of a collection, or the collection of owner elements in the referenced class.
+		// A collection marked [Association], or a reference whose class holds such a collection of the owner's class.
+		public bool IsAssociation {
+			get { return FindAttribute<AssociationAttribute>() != null || (property != null && !IsList && AssociatedMemberInfo != null); }
+		}
+		// The other side of an association: the reference typed as the owner in the element class of a collection, or the association collection of owner elements in the referenced class.
 		public IMemberInfo AssociatedMemberInfo {
 			get {
-				if(!IsAssociation || property == null) {
+				if(property == null) {
 					return null;
 				}
 				if(IsList) {
-					return ListElementTypeInfo.Members.FirstOrDefault(m => !m.IsList && m.MemberType.IsAssignableFrom(Owner.Type));
+					return FindAttribute<AssociationAttribute>() == null ? null : ListElementTypeInfo.Members.FirstOrDefault(m => !m.IsList && m.MemberType.IsAssignableFrom(Owner.Type));
 				}
-				return MemberTypeInfo.Members.FirstOrDefault(m => m.IsList && m.ListElementTypeInfo.Type.IsAssignableFrom(Owner.Type));
+				return MemberTypeInfo.Members.FirstOrDefault(m => m.IsList && m.FindAttribute<AssociationAttribute>() != null && m.ListElementTypeInfo.Type.IsAssignableFrom(Owner.Type));
 			}
 		}
 		Type ListElementType {

@@ -10,12 +10,9 @@ namespace DevExpress.ExpressApp.Model.Core {
 		internal IModelApplication Model {
 			get { return (IModelApplication)model; }
 		}
-		// Generates the model once; the differences store (if any) is applied to what was generated.
-		internal void Load(string title, IList<ModuleBase> modules, IEnumerable<Type> boModelTypes, EditorDescriptorsFactory editorDescriptors, Func<ModelDifferenceStore> createDifferenceStore) {
-			lock(this) {
-				if(model != null) {
-					return;
-				}
+		// Generates the model; the differences store (if any) is applied to what was generated.
+		internal void Load(string title, IList<ModuleBase> modules, IEnumerable<Type> boModelTypes, EditorDescriptorsFactory editorDescriptors, ModelDifferenceStore differences) {
+			{
 				ModelInterfaceExtenders extenders = new ModelInterfaceExtenders();
 				ModelNodesGeneratorUpdaters updaters = new ModelNodesGeneratorUpdaters();
 				foreach(ModuleBase module in modules) {
@@ -26,7 +23,6 @@ namespace DevExpress.ExpressApp.Model.Core {
 				ModelApplicationCreator creator = new ModelApplicationCreator(extenders, updaters, logicClasses, editorDescriptors);
 				ModelApplicationBase root = (ModelApplicationBase)creator.CreateNode(typeof(IModelApplication), typeof(ModelApplicationBase));
 				creator.Generate(() => Generate(root, title, boModelTypes.Distinct().ToList(), editorDescriptors));
-				ModelDifferenceStore differences = createDifferenceStore();
 				if(differences != null) {
 					creator.Generate(() => { differences.Load(root); return root; });
 				}

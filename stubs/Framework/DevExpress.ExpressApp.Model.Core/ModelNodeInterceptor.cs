@@ -10,8 +10,14 @@ namespace DevExpress.ExpressApp.Model.Core {
 			ModelNode node = (ModelNode)invocation.Proxy;
 			object[] arguments = invocation.Arguments;
 			string name = method.Name;
-			if(method.IsSpecialName && name == "get_Item" && arguments.Length == 1) {
-				invocation.ReturnValue = arguments[0] is string id ? node.GetNode(id) : node.GetNode((int)arguments[0]);
+			if(method.DeclaringType.IsAssignableFrom(typeof(ModelNode))) {
+				// IModelNode, implemented by ModelNode itself (the proxy re-implements it for the additional interfaces).
+				System.Reflection.InterfaceMapping map = typeof(ModelNode).GetInterfaceMap(method.DeclaringType);
+				System.Reflection.MethodInfo target = map.TargetMethods[Array.IndexOf(map.InterfaceMethods, method.IsGenericMethod ? method.GetGenericMethodDefinition() : method)];
+				invocation.ReturnValue = (method.IsGenericMethod ? target.MakeGenericMethod(method.GetGenericArguments()) : target).Invoke(node, arguments);
+			}
+			else if(method.IsSpecialName && name == "get_Item" && arguments.Length == 1) {
+				invocation.ReturnValue = method.GetParameters()[0].ParameterType == typeof(string) ? node.GetNode((string)arguments[0]) : node.GetNode((int)arguments[0]);
 			}
 			else if(method.IsSpecialName && name == "get_Count" && arguments.Length == 0) {
 				invocation.ReturnValue = node.NodeCount;
