@@ -17,9 +17,10 @@ namespace DevExpress.ExpressApp.Xpo {
 			if(obj != null && store.Contains(obj) && !Contains(touchedObjects, obj)) touchedObjects.Add(obj);
 			return obj;
 		}
+		// An object of a persistent class is stored by the next commit; others are only created.
 		public object CreateObject(Type type) {
 			object result = Activator.CreateInstance(type, true);
-			newObjects.Add(result);
+			if(TypeInfo(type).IsPersistent) newObjects.Add(result);
 			return result;
 		}
 		public T CreateObject<T>() { return (T)CreateObject(typeof(T)); }
