@@ -52,10 +52,6 @@ namespace DevExpress.ExpressApp.Actions {
 			return view?.CurrentObject != null ? new[] { view.CurrentObject } : new object[0];
 		}
 		protected void ExecuteCore(Action<ActionBaseEventArgs> raiseExecute, ActionBaseEventArgs args) {
-			if(!Active || !Enabled) {
-				Tracing.Tracer.LogText("The {0} action is not executed: Active {1}; Enabled {2}", Id, Active, Enabled);
-				return;
-			}
 			CancelEventArgs executing = new CancelEventArgs();
 			Executing?.Invoke(this, executing);
 			if(executing.Cancel) {
