@@ -72,6 +72,8 @@ namespace DevExpress.ExpressApp.Xpo {
 			lock(store.SyncRoot) {
 				List<object> changed = new List<object>(touchedObjects);
 				KeepAssociations(changed);
+				// The objects about to be saved check themselves first (OnSaving may throw, e.g. a ValidationException).
+				foreach(BaseObject obj in newObjects.Concat(changed.Where(store.IsChanged)).OfType<BaseObject>().ToList()) obj.OnSaving();
 				store.Commit(newObjects, deletedObjects, changed);
 				touchedObjects.AddRange(newObjects);
 				touchedObjects.RemoveAll(o => Contains(deletedObjects, o));

@@ -3,5 +3,7 @@ namespace DevExpress.Persistent.BaseImpl {
 	public abstract class BaseObject {
 		[Key]
 		public Guid Oid { get; set; } = Guid.NewGuid();
+		// Called for a new or changed object while its object space commits, before anything is stored.
+		protected internal virtual void OnSaving() { }
 	}
 }
