@@ -4,7 +4,8 @@ namespace DevExpress.ExpressApp.Model.Core {
 		static readonly Castle.DynamicProxy.ProxyGenerator proxyGenerator = new Castle.DynamicProxy.ProxyGenerator();
 		readonly ModelNodeInterceptor interceptor = new ModelNodeInterceptor();
 		readonly List<Type> logicClasses;
-		int generating;
+		[ThreadStatic]
+		static int generating;
 		internal ModelApplicationCreator(ModelInterfaceExtenders extenders, ModelNodesGeneratorUpdaters updaters, IEnumerable<Type> logicClasses, EditorDescriptorsFactory editorDescriptors) {
 			Extenders = extenders;
 			EditorDescriptors = editorDescriptors;

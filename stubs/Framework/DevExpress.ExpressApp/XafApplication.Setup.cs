@@ -23,7 +23,7 @@ namespace DevExpress.ExpressApp {
 		}
 		public event EventHandler<CustomizeLanguageEventArgs> InternalCustomizeLanguage;
 		protected virtual ModelDifferenceStore CreateModelDifferenceStoreCore() { return null; }
-		// Modules (each after the modules it requires), their business classes into the types info, their
+		// Modules (each after the modules it requires), their business classes (and the logon parameters) into the types info, their
 		// editors and controller types, then the model (with the differences store's changes).
 		public void Setup() {
 			Modules.AddRequiredModules();
@@ -36,6 +36,10 @@ namespace DevExpress.ExpressApp {
 			}
 			ControllerTypes = Modules.SelectMany(m => m.DeclaredControllerTypes).Distinct().ToList();
 			List<Type> boModelTypes = Modules.SelectMany(m => m.AdditionalExportedTypes).Distinct().ToList();
+			// The logon parameters get a detail view (the logon window shows it).
+			if(Security?.LogonParameters != null && !boModelTypes.Contains(Security.LogonParameters.GetType())) {
+				boModelTypes.Add(Security.LogonParameters.GetType());
+			}
 			if(CanLoadTypesInfo()) {
 				foreach(Type type in boModelTypes) {
 					((TypesInfo)XafTypesInfo.Instance).RegisterEntity(type);
