@@ -24,11 +24,14 @@ namespace System.Data.Services {
 			}
 			public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext) {
 				Uri to = request.Headers.To;
-				if(to != null && !request.Properties.ContainsKey("UriTemplateMatchResults")) {
-					UriTemplateMatch match = new UriTemplate("*").Match(new Uri(to.GetLeftPart(UriPartial.Authority) + endpointUri.AbsolutePath), to);
-					if(match != null) {
-						request.Properties["UriTemplateMatchResults"] = match;
+				string basePath = endpointUri.AbsolutePath.TrimEnd('/');
+				if(to != null && !request.Properties.ContainsKey("UriTemplateMatchResults") && to.AbsolutePath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase)) {
+					var match = new UriTemplateMatch { BaseUri = new Uri(to.GetLeftPart(UriPartial.Authority) + basePath), RequestUri = to };
+					foreach(string segment in to.AbsolutePath.Substring(basePath.Length).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries)) {
+						match.RelativePathSegments.Add(Uri.UnescapeDataString(segment));
+						match.WildcardPathSegments.Add(Uri.UnescapeDataString(segment));
 					}
+					request.Properties["UriTemplateMatchResults"] = match;
 				}
 				return null;
 			}
