@@ -2,7 +2,5 @@
 namespace DevExpress.ExpressApp.Model {
 	public interface IModelAction : IModelNode {
 		string Id { get; }
-		string Caption { get; set; }
-		string ImageName { get; set; }
 	}
 }

@@ -3,7 +3,6 @@ namespace DevExpress.ExpressApp.Model {
 	public interface IModelNavigationItem : IModelNode {
 		string Id { get; }
 		string Caption { get; set; }
-		string ImageName { get; set; }
 		IModelView View { get; set; }
 		IModelNavigationItems Items { get; }
 	}

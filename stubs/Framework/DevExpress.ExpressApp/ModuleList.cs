@@ -3,7 +3,6 @@ namespace DevExpress.ExpressApp {
 	public class ModuleList : IEnumerable<ModuleBase> {
 		readonly List<ModuleBase> modules = new List<ModuleBase>();
 		public void Add(ModuleBase module) { modules.Add(module); }
-		public int Count { get { return modules.Count; } }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 		public IEnumerator<ModuleBase> GetEnumerator() { return modules.ToList().GetEnumerator(); }
 		// Each module after the modules it requires (made from their types when the list does not hold one yet).
