@@ -25,6 +25,7 @@ namespace Mobile.Tests {
         public int Age { get; set; }
         public DateTime Birthday { get; set; }
         public Priority Priority { get; set; }
+        public bool IsActive { get; set; }
         public Department Department { get; set; }
         [NonPersistent]
         public string FullName { get { return Name + (Department != null ? " (" + Department.Title + ")" : ""); } }
@@ -43,6 +44,24 @@ namespace Mobile.Tests {
             ApplicationName = "TestApplication";
             Modules.Add(new SystemMobileModule());
             Modules.Add(new TestModule());
+            objectSpaceProviders.Add(new DevExpress.ExpressApp.Xpo.XPObjectSpaceProvider("TestApplication"));
         }
+    }
+
+    // An application with a model of its own, in which no class is a navigation item.
+    public class Note : BaseObject {
+        public string Text { get; set; }
+    }
+    public class NoNavigationModule : ModuleBase {
+        public NoNavigationModule() { AdditionalExportedTypes.Add(typeof(Note)); }
+    }
+    public class NoNavigationApplication : MobileApplication {
+        public NoNavigationApplication() {
+            ApplicationName = "NoNavigation";
+            Modules.Add(new SystemMobileModule());
+            Modules.Add(new NoNavigationModule());
+            objectSpaceProviders.Add(new DevExpress.ExpressApp.Xpo.XPObjectSpaceProvider("NoNavigation"));
+        }
+        protected override bool IsSharedModel { get { return false; } }
     }
 }

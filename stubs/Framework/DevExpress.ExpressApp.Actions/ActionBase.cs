@@ -31,7 +31,7 @@ namespace DevExpress.ExpressApp.Actions {
 		public string ImageName { get; set; }
 		public string ConfirmationMessage { get; set; }
 		public string GetFormattedConfirmationMessage() { return ConfirmationMessage; }
-		public IModelAction Model { get { throw new NotImplementedException("issue 5: the action's node from the model"); } }
+		public IModelAction Model { get { return ((ModelApplicationBase)Application.Model).GetAction(Id); } }
 		public BoolList Active { get; }
 		public BoolList Enabled { get; }
 		public ActionItemPaintStyle PaintStyle { get; set; }

@@ -84,6 +84,10 @@ namespace DevExpress.ExpressApp.Model.Core {
 			if(getter != null) {
 				return getter.Invoke(null, new object[] { this });
 			}
+			// A member's view item takes the values it shares with its model member from there.
+			if(this is IModelMemberViewItem item && name != "ModelMember" && item.ModelMember is ModelNode member && member.FindProperty(name) != null) {
+				return member.GetValue(name, type);
+			}
 			System.Reflection.PropertyInfo property = FindProperty(name);
 			DefaultValueAttribute defaultValue = property?.GetCustomAttributes(typeof(DefaultValueAttribute), true).OfType<DefaultValueAttribute>().FirstOrDefault();
 			if(defaultValue != null) {

@@ -5,5 +5,7 @@ namespace DevExpress.ExpressApp.Model {
 		IEnumerable<IModelSortProperty> Sorting { get; }
 		IModelDetailView DetailView { get; set; }
 		CollectionSourceDataAccessMode DataAccessMode { get; set; }
+		// Filters the list view's objects (criteria text).
+		string Criteria { get; set; }
 	}
 }

@@ -10,5 +10,10 @@ namespace DevExpress.ExpressApp.Model {
 		string LookupProperty { get; set; }
 		IModelView View { get; set; }
 		LookupEditorMode LookupEditorMode { get; set; }
+		[DefaultValue(true)]
+		bool AllowEdit { get; set; }
+		bool ImmediatePostData { get; set; }
+		// Filters the objects a lookup offers (criteria text).
+		string DataSourceCriteria { get; set; }
 	}
 }

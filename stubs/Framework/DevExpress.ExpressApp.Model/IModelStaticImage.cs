@@ -1,5 +1,6 @@
 // Stand-in for the application framework: DevExpress.ExpressApp.Model.IModelStaticImage, only the members the module calls.
 namespace DevExpress.ExpressApp.Model {
-	public interface IModelStaticImage {
+	public interface IModelStaticImage : IModelViewItem {
+		string ImageName { get; set; }
 	}
 }

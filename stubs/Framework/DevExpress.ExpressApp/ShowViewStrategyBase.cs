@@ -1,9 +1,14 @@
 // Stand-in for the application framework: DevExpress.ExpressApp.ShowViewStrategyBase, only the members the module calls.
 namespace DevExpress.ExpressApp {
-	public abstract class ShowViewStrategyBase {
-		protected ShowViewStrategyBase(XafApplication application) { }
-		public XafApplication Application { get; set; }
-		public void ShowView(ShowViewParameters parameters, ShowViewSource showViewSource) { }
+	// How the application shows views; the derived strategy does it in ShowViewCore.
+	public abstract class ShowViewStrategyBase : IDisposable {
+		protected ShowViewStrategyBase(XafApplication application) { Application = application; }
+		public XafApplication Application { get; }
+		public void ShowView(ShowViewParameters parameters, ShowViewSource showViewSource) {
+			if(parameters == null) throw new ArgumentNullException(nameof(parameters));
+			if(parameters.CreatedView == null) throw new ArgumentException("ShowViewParameters.CreatedView is not set.", nameof(parameters));
+			ShowViewCore(parameters, showViewSource ?? new ShowViewSource(null, null));
+		}
 		protected abstract void ShowViewCore(ShowViewParameters parameters, ShowViewSource showViewSource);
 		protected abstract void ShowViewFromCommonView(ShowViewParameters parameters, ShowViewSource showViewSource);
 		protected abstract void ShowViewFromLookupView(ShowViewParameters parameters, ShowViewSource showViewSource);

@@ -4,8 +4,16 @@ namespace DevExpress.ExpressApp {
 		// A new application starts without security on this thread until Security is set.
 		ISecurityStrategyBase security = SecuritySystem.SetInstance(null);
 		public ISecurityStrategyBase Security {
-			get { return security; }
+			get { return security ?? NoSecurity.Instance; }
 			set { security = SecuritySystem.SetInstance(value); }
+		}
+		// Without a security strategy anybody may use the application: no logon parameters, nothing to check.
+		sealed class NoSecurity : ISecurityStrategyBase {
+			internal static readonly NoSecurity Instance = new NoSecurity();
+			public bool NeedLogonParameters { get { return false; } }
+			public object LogonParameters { get { return null; } }
+			public void Logon(IObjectSpace objectSpace) { }
+			public void Logoff() { }
 		}
 		public bool IsLoggedOn { get; private set; }
 		public int MaxLogonAttemptCount { get; set; }
