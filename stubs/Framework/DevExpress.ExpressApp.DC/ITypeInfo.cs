@@ -4,6 +4,7 @@ namespace DevExpress.ExpressApp.DC {
 		Type Type { get; }
 		string Name { get; }
 		string FullName { get; }
+		ITypeInfo Base { get; }
 		bool IsPersistent { get; }
 		IMemberInfo KeyMember { get; }
 		IMemberInfo DefaultMember { get; }

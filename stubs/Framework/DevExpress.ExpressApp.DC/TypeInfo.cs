@@ -14,6 +14,9 @@ namespace DevExpress.ExpressApp.DC {
 		public string FullName { get { return Type.FullName; } }
 		// Exported by a module as a business class.
 		internal bool IsDomainComponent { get; set; }
+		public ITypeInfo Base {
+			get { return Type.BaseType == null || Type.BaseType == typeof(object) ? null : typesInfo.FindInfo(Type.BaseType); }
+		}
 		public bool IsPersistent {
 			get {
 				if(!Type.IsClass || Type.IsDefined(typeof(NonPersistentAttribute), false)) {
