@@ -1,6 +1,7 @@
 using System;
 using System.Data.Services;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using DevExpress.ExpressApp.Mobile.Services;
@@ -26,9 +27,15 @@ namespace Mobile.Tests {
             public Stream ResponseStream { get; } = new MemoryStream();
             public JObject Json { get { return JObject.Parse(Encoding.UTF8.GetString(((MemoryStream)ResponseStream).ToArray())); } }
         }
-        static Host Send(string method, string path, string body = null) {
+        static Host Send(string method, string path, string body = null, string authorization = null) {
+            return Send<TestApplication>(method, path, body, authorization);
+        }
+        static Host Send<T>(string method, string path, string body = null, string authorization = null) where T : DevExpress.ExpressApp.Mobile.MobileApplication {
             var host = new Host(method, path, body);
-            var service = new MobileDataService<TestApplication>();
+            if(authorization != null) {
+                host.RequestHeaders["Authorization"] = authorization;
+            }
+            var service = new MobileDataService<T>();
             service.AttachHost(host);
             service.ProcessRequest();
             return host;
@@ -39,6 +46,30 @@ namespace Mobile.Tests {
             Host host = Send("POST", "ProcessRequest", "{\"parameter\": \"{}\"}");
             Assert.Equal(200, host.ResponseStatusCode);
             Assert.Equal("{}", (string)host.Json["value"]);
+        }
+
+        [Fact]
+        public void ODataRequestsReadAndWriteTheObjectStore() {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Host department = Send("POST", "Mobile_Tests_Department", "{\"Title\": \"Sales " + tag + "\"}");
+            Assert.Equal(201, department.ResponseStatusCode);
+            string departmentUri = (string)department.Json["d"]["__metadata"]["uri"];
+            Send("POST", "Mobile_Tests_Contact", "{\"Name\": \"Ann " + tag + "\", \"Age\": 31, \"Department\": {\"__metadata\": {\"uri\": \"" + departmentUri + "\"}}}");
+            JObject bob = Send("POST", "Mobile_Tests_Contact", "{\"Name\": \"Bob " + tag + "\", \"Age\": 25}").Json;
+            JObject list = Send("GET", "Mobile_Tests_Contact?$filter=endswith(Name,'" + tag + "') and Age gt 20&$orderby=Age desc&$top=1&$inlinecount=allpages&$expand=Department").Json;
+            Assert.Equal("2", (string)list["d"]["__count"]);
+            JToken ann = list["d"]["results"].Single();
+            Assert.Equal("XafDataService.Mobile_Tests_Contact", (string)ann["__metadata"]["type"]);
+            Assert.Equal("Sales " + tag, (string)ann["Department"]["Title"]);
+            Assert.Equal("Ann " + tag, (string)Send("GET", departmentUri.Substring(departmentUri.IndexOf("svc/") + 4) + "/Contacts").Json["d"]["results"].Single()["Name"]);
+            Assert.EndsWith("/Contacts", (string)department.Json["d"]["Contacts"]["__deferred"]["uri"]);
+            string bobPath = "Mobile_Tests_Contact(guid'" + bob["d"]["Oid"] + "')";
+            Assert.Equal(204, Send("MERGE", bobPath, "{\"Age\": 40}").ResponseStatusCode);
+            Assert.Equal(40, (int)Send("GET", bobPath).Json["d"]["Age"]);
+            Assert.Equal(204, Send("DELETE", bobPath).ResponseStatusCode);
+            Host missing = Send("GET", bobPath);
+            Assert.Equal(404, missing.ResponseStatusCode);
+            Assert.NotNull(missing.Json["error"]["message"]["value"]);
         }
     }
 }

@@ -264,7 +264,7 @@ namespace System.Data.Services {
 		static object TypedLiteral(string type, string value) {
 			switch(type.ToLowerInvariant()) {
 				case "guid": return Guid.Parse(value);
-				case "datetime": return XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+				case "datetime": return DateTime.Parse(value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
 				case "datetimeoffset": return XmlConvert.ToDateTimeOffset(value);
 				case "time": return XmlConvert.ToTimeSpan(value);
 				case "x":

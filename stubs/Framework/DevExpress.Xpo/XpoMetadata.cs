@@ -1,7 +1,7 @@
 // Stand-in for the application framework: DevExpress.Xpo.XpoMetadata, the data service's metadata provider: one entity set and entity type per persistent class of the types info.
 namespace DevExpress.Xpo {
 	// Entity sets and types are named by the class's full name as a client identifier ('.' -> '_'), in the "XafDataService"
-	// namespace; members: the key, persistent members of simple types, references and collections of persistent classes.
+	// namespace; members: the key, visible persistent members of simple types, references and collections of persistent classes.
 	public class XpoMetadata : IDataServiceMetadataProvider {
 		readonly ITypesInfo typesInfo;
 		readonly Dictionary<Type, ResourceType> resourceTypes = new Dictionary<Type, ResourceType>();
@@ -54,7 +54,7 @@ namespace DevExpress.Xpo {
 					else if(member.IsPersistent && member.MemberTypeInfo != null && member.MemberTypeInfo.IsPersistent) {
 						result.AddProperty(new ResourceProperty(member.Name, ResourcePropertyKind.ResourceReference, member.MemberType, GetResourceType(member.MemberType)));
 					}
-					else if(member.IsPersistent && IsSimple(member.MemberType)) {
+					else if(member.IsPersistent && member.IsVisible && IsSimple(member.MemberType)) {
 						result.AddProperty(new ResourceProperty(member.Name, ResourcePropertyKind.Primitive, member.MemberType, null));
 					}
 				}
