@@ -4,7 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.DataService.Client;
 using DevExpress.ExpressApp.Mobile.Services;
+using DevExpress.ExpressApp.Security;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -70,6 +73,27 @@ namespace Mobile.Tests {
             Host missing = Send("GET", bobPath);
             Assert.Equal(404, missing.ResponseStatusCode);
             Assert.NotNull(missing.Json["error"]["message"]["value"]);
+        }
+
+        public class SecuredApplication : TestApplication {
+            public SecuredApplication() {
+                Security = new SecurityStrategy(typeof(SecurityUser));
+            }
+        }
+        [Fact]
+        public void DataRequestsNeedTheBasicCredentialsOfAUserWhenLogonIsRequired() {
+            using(var application = new SecuredApplication())
+            using(IObjectSpace objectSpace = application.CreateObjectSpace()) {
+                var user = (SecurityUser)objectSpace.CreateObject(typeof(SecurityUser));
+                user.UserName = "Sam";
+                user.SetPassword("secret");
+                objectSpace.CommitChanges();
+            }
+            Assert.Equal(401, Send<SecuredApplication>("GET", "Mobile_Tests_Contact").ResponseStatusCode);
+            Assert.Equal(401, Send<SecuredApplication>("GET", "Mobile_Tests_Contact", null, XafDataServiceClientHelper.CreateBasicAuthorizationHeader("Sam", "wrong")).ResponseStatusCode);
+            Assert.Equal(200, Send<SecuredApplication>("GET", "Mobile_Tests_Contact", null, XafDataServiceClientHelper.CreateBasicAuthorizationHeader("Sam", "secret")).ResponseStatusCode);
+            // The logon window's own request carries no credentials yet.
+            Assert.Equal(200, Send<SecuredApplication>("POST", "ProcessRequest", "{\"parameter\": \"{}\"}").ResponseStatusCode);
         }
     }
 }
