@@ -7,12 +7,13 @@ using Xunit;
 
 namespace Mobile.Tests {
     public class ResourcesTests {
-        class Handler : MobileResourcesHttpHandler<MobileApplication> {
-            public readonly MobileApplication App = new MobileApplication();
-            public override MobileApplication MobileApplication { get { return App; } }
+        class Handler<T> : MobileResourcesHttpHandler<T> where T : MobileApplication {
             protected override void CompleteRequestInCaseOf404(HttpContext context) { }
         }
-        static HttpResponse Get(Handler handler, string path, StringWriter body) {
+        public class VizApplication : TestApplication {
+            public VizApplication() { AdditionalDevExtremeModules.Add(DevExtremeModule.Viz); }
+        }
+        static HttpResponse Get<T>(Handler<T> handler, string path, StringWriter body) where T : MobileApplication {
             var context = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("/", "/tmp", path.Substring(1), "", body));
             handler.ProcessRequest(context);
             context.Response.Flush();
@@ -21,7 +22,7 @@ namespace Mobile.Tests {
 
         [Fact]
         public void StaticPathsRedirectToCurrentVersion() {
-            var handler = new Handler();
+            var handler = new Handler<TestApplication>();
             string redirect;
             Assert.True(handler.NeedRedirect("/Static", out redirect));
             Assert.Equal("/Static/17.2.4.0/Index.html", redirect);
@@ -31,25 +32,28 @@ namespace Mobile.Tests {
         }
 
         [Fact]
-        public void HandlerServesEmbeddedFilesWithTheirContentType() {
+        public void HandlerServesEmbeddedFilesAndAnswers404ForUnknownPaths() {
+            var handler = new Handler<TestApplication>();
             var body = new StringWriter();
-            HttpResponse response = Get(new Handler(), "/Static/17.2.4.0/index.html", body);
+            HttpResponse response = Get(handler, "/Static/17.2.4.0/index.html", body);
             Assert.Equal(200, response.StatusCode);
             Assert.Equal("text/html", response.ContentType);
             Assert.Contains("main.config.js", body.ToString());
+
+            body = new StringWriter();
+            response = Get(handler, "/Static/17.2.4.0/no/such/file.js", body);
+            Assert.Equal(404, response.StatusCode);
+            Assert.Equal("", body.ToString());
         }
 
         [Fact]
         public void ModuleJsonGetsVizFileOnlyWhenTheApplicationAsksForViz() {
-            var handler = new Handler();
-            new MobileResourcesPatcher(handler.App).Init();
             var body = new StringWriter();
-            Get(handler, "/Static/17.2.4.0/modules/xafmobile/module.json", body);
+            Get(new Handler<TestApplication>(), "/Static/17.2.4.0/modules/xafmobile/module.json", body);
             Assert.DoesNotContain("dx.viz.js", body.ToString());
 
-            handler.App.AdditionalDevExtremeModules.Add(DevExtremeModule.Viz);
             body = new StringWriter();
-            Get(handler, "/Static/17.2.4.0/modules/xafmobile/module.json", body);
+            Get(new Handler<VizApplication>(), "/Static/17.2.4.0/modules/xafmobile/module.json", body);
             JArray files = (JArray)JObject.Parse(body.ToString())["files"];
             Assert.Equal(new[] { "xafmobile.js", "dx.viz.js" }, files.ToObject<string[]>());
         }
