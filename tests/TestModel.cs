@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.Mobile;
 using DevExpress.ExpressApp.Mobile.SystemModule;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
+using DevExpress.Persistent.Validation;
 using DevExpress.Xpo;
 
 namespace Mobile.Tests {
@@ -31,11 +33,46 @@ namespace Mobile.Tests {
         public string FullName { get { return Name + (Department != null ? " (" + Department.Title + ")" : ""); } }
     }
 
+    // A task with the member types J2 writes back; saving a task with the subject "invalid" fails validation.
+    public class TestTask : BaseObject {
+        public string Subject { get; set; }
+        public decimal Hours { get; set; }
+        public bool Done { get; set; }
+        public DateTime DueDate { get; set; }
+        public Priority Priority { get; set; }
+        public Department Department { get; set; }
+        protected override void OnSaving() {
+            if (Subject == "invalid") throw new ValidationException("The subject is invalid.");
+        }
+    }
+
+    // Task actions run by ProcessRequest: a single-choice action with nested items and a parametrized action.
+    public class TestTaskController : ViewController {
+        public TestTaskController() {
+            TargetObjectType = typeof(TestTask);
+            SingleChoiceAction setPriority = new SingleChoiceAction(this, "SetPriority", PredefinedCategory.Edit);
+            ChoiceActionItem group = new ChoiceActionItem("Group", "Group", null);
+            setPriority.Items.Add(group);
+            group.Items.Add(new ChoiceActionItem("High", "High", Priority.High));
+            setPriority.Execute += (s, e) => Change(task => task.Priority = (Priority)e.SelectedChoiceActionItem.Data);
+            ParametrizedAction setHours = new ParametrizedAction(this, "SetHours", PredefinedCategory.Edit, typeof(decimal));
+            setHours.Execute += (s, e) => Change(task => task.Hours = (decimal)e.ParameterCurrentValue);
+        }
+        void Change(Action<TestTask> change) {
+            change((TestTask)View.CurrentObject);
+            ObjectSpace.CommitChanges();
+        }
+    }
+
     // The application the tests set up: the mobile system module and a module exporting the classes above.
     public class TestModule : ModuleBase {
         public TestModule() {
             AdditionalExportedTypes.Add(typeof(Department));
             AdditionalExportedTypes.Add(typeof(Contact));
+            AdditionalExportedTypes.Add(typeof(TestTask));
+        }
+        protected override IEnumerable<Type> GetDeclaredControllerTypes() {
+            return new[] { typeof(TestTaskController) };
         }
     }
 

@@ -31,7 +31,8 @@ namespace DevExpress.ExpressApp.Actions {
 		public string ImageName { get; set; }
 		public string ConfirmationMessage { get; set; }
 		public string GetFormattedConfirmationMessage() { return ConfirmationMessage; }
-		public IModelAction Model { get { return ((ModelApplicationBase)Application.Model).GetAction(Id); } }
+		// The action's node in the application model (Kind and the other extensions the modules add).
+		public IModelAction Model { get { return ((ModelApplicationBase)Application?.Model)?.GetAction(Id); } }
 		public BoolList Active { get; }
 		public BoolList Enabled { get; }
 		public ActionItemPaintStyle PaintStyle { get; set; }

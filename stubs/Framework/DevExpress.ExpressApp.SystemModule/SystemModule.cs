@@ -2,9 +2,6 @@
 namespace DevExpress.ExpressApp.SystemModule {
 	// The framework's system module: the navigation controller (the mobile system module brings the other controllers).
 	public class SystemModule : ModuleBase {
-		protected override ModuleTypeList GetRequiredModuleTypesCore() { return new ModuleTypeList(); }
 		protected override IEnumerable<Type> GetDeclaredControllerTypes() { return new[] { typeof(ShowNavigationItemController) }; }
-		protected override IEnumerable<Type> GetRegularTypes() { return Type.EmptyTypes; }
-		public override IEnumerable<ModuleUpdater> GetModuleUpdaters(IObjectSpace objectSpace, Version versionFromDB) { return ModuleUpdater.EmptyModuleUpdaters; }
 	}
 }
