@@ -23,7 +23,7 @@ namespace DevExpress.ExpressApp.SystemModule {
 		}
 		void AddItems(ChoiceActionItemCollection items, IModelNavigationItems nodes, IModelNavigationItem startupNode) {
 			foreach(IModelNavigationItem node in nodes) {
-				ChoiceActionItem item = new ChoiceActionItem(node.Id, node.Caption, node.View == null ? null : new ViewShortcut(node.View.Id, null)) { ImageName = node.ImageName };
+				ChoiceActionItem item = new ChoiceActionItem(node.Id, node.Caption, node.View == null ? null : new ViewShortcut(node.View.Id, null));
 				items.Add(item);
 				if(startupNode != null && node.Id == startupNode.Id) {
 					ShowNavigationItemAction.SelectedItem = item;
