@@ -7,6 +7,7 @@ namespace DevExpress.ExpressApp.Model {
 		IModelList<IModelMember> OwnMembers { get; }
 		IModelListView DefaultListView { get; }
 		IModelDetailView DefaultDetailView { get; }
+		[DefaultValue("")]
 		string ObjectCaptionFormat { get; set; }
 	}
 }

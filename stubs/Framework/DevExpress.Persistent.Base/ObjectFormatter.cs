@@ -8,7 +8,7 @@ namespace DevExpress.Persistent.Base {
 		public string Format(string format, object arg, IFormatProvider formatProvider) {
 			if(string.IsNullOrEmpty(format)) return Convert.ToString(arg);
 			var args = new CustomGetValueEventArgs(arg, format);
-			CustomGetValue?.Invoke(this, args);
+			customGetValue?.Invoke(this, args);
 			if(args.Handled) return Convert.ToString(args.Value);
 			object value = arg;
 			foreach(string part in format.Split('.')) {
@@ -17,6 +17,11 @@ namespace DevExpress.Persistent.Base {
 			}
 			return Convert.ToString(value);
 		}
-		public static event EventHandler<CustomGetValueEventArgs> CustomGetValue;
+		// Handlers run for the formatting done on the thread (the request) that added them.
+		[ThreadStatic] static EventHandler<CustomGetValueEventArgs> customGetValue;
+		public static event EventHandler<CustomGetValueEventArgs> CustomGetValue {
+			add { customGetValue += value; }
+			remove { customGetValue -= value; }
+		}
 	}
 }
