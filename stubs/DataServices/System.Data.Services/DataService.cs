@@ -381,7 +381,12 @@ namespace System.Data.Services {
 		}
 		void WriteError(Exception exception, bool isAction) {
 			var args = new HandleExceptionArgs(exception);
-			HandleException(args);
+			try {
+				HandleException(args);
+			}
+			catch(Exception handlerException) {
+				args.Exception = handlerException;
+			}
 			var error = args.Exception as DataServiceException;
 			var body = new JObject {
 				["code"] = error?.ErrorCode ?? string.Empty,
