@@ -46,7 +46,7 @@ namespace Mobile.Tests {
         }
     }
 
-    // Task actions run by ProcessRequest: a single-choice action with nested items and a parametrized action.
+    // Task actions run by ProcessRequest on the selected task: a single-choice action with nested items and a parametrized action.
     public class TestTaskController : ViewController {
         public TestTaskController() {
             TargetObjectType = typeof(TestTask);
@@ -54,12 +54,12 @@ namespace Mobile.Tests {
             ChoiceActionItem group = new ChoiceActionItem("Group", "Group", null);
             setPriority.Items.Add(group);
             group.Items.Add(new ChoiceActionItem("High", "High", Priority.High));
-            setPriority.Execute += (s, e) => Change(task => task.Priority = (Priority)e.SelectedChoiceActionItem.Data);
+            setPriority.Execute += (s, e) => Change(e, task => task.Priority = (Priority)e.SelectedChoiceActionItem.Data);
             ParametrizedAction setHours = new ParametrizedAction(this, "SetHours", PredefinedCategory.Edit, typeof(decimal));
-            setHours.Execute += (s, e) => Change(task => task.Hours = (decimal)e.ParameterCurrentValue);
+            setHours.Execute += (s, e) => Change(e, task => task.Hours = (decimal)e.ParameterCurrentValue);
         }
-        void Change(Action<TestTask> change) {
-            change((TestTask)View.CurrentObject);
+        void Change(ActionBaseEventArgs e, Action<TestTask> change) {
+            change((TestTask)e.CurrentObject);
             ObjectSpace.CommitChanges();
         }
     }

@@ -42,9 +42,8 @@ namespace DevExpress.ExpressApp.Model.Core {
 				((ModelNode)modelClass).SetValue("TypeInfo", typeInfo);
 				DisplayNameAttribute displayName = typeInfo.FindAttribute<DisplayNameAttribute>();
 				modelClass.Caption = displayName != null ? displayName.DisplayName : SplitName(typeInfo.Name);
-				if(typeInfo.DefaultMember != null) {
-					modelClass.ObjectCaptionFormat = "{0:" + typeInfo.DefaultMember.Name + "}";
-				}
+				// Without a default member the caption format is empty (a window caption then falls back to the view's).
+				modelClass.ObjectCaptionFormat = typeInfo.DefaultMember != null ? "{0:" + typeInfo.DefaultMember.Name + "}" : "";
 				IModelList<IModelMember> members = ((ModelNode)modelClass).AddNode<IModelList<IModelMember>>("OwnMembers");
 				foreach(IMemberInfo memberInfo in typeInfo.Members.Where(m => m.IsVisible)) {
 					IModelMember member = ((ModelNode)members).AddNode<IModelMember>(memberInfo.Name);

@@ -121,7 +121,8 @@ namespace DevExpress.ExpressApp.Xpo {
 		}
 		static IList CollectionOf(IMemberInfo reference, object owner) {
 			IMemberInfo collection = owner == null ? null : TypeInfo(owner.GetType()).Members
-				.FirstOrDefault(m => m.IsList && m.IsAssociation && m.AssociatedMemberInfo != null && m.AssociatedMemberInfo.Name == reference.Name);
+				.FirstOrDefault(m => m.IsList && m.IsAssociation && m.AssociatedMemberInfo != null && m.AssociatedMemberInfo.Name == reference.Name
+					&& m.ListElementTypeInfo.Type.IsAssignableFrom(reference.Owner.Type));
 			return collection?.GetValue(owner) as IList;
 		}
 		// Edits of the handed-out objects go back to their committed values; new objects and deletions are dropped.
