@@ -20,12 +20,14 @@ namespace DevExpress.ExpressApp.SystemModule {
 		public bool AutoCommit { get; set; }
 		public PopupWindowShowAction LinkAction { get; }
 		public SimpleAction UnlinkAction { get; }
-		// The list of objects to link: the class's list view in its own object space.
+		// The list of objects to link: the class's list view, in its own object space, of a lookup source over the
+		// collection member without a master (so all objects of the class).
 		protected virtual ListView CreateLinkViewCore() {
 			Type objectType = View.ObjectTypeInfo.Type;
 			IModelListView model = (IModelListView)Application.FindModelView(Application.FindListViewId(objectType));
-			CollectionSourceBase collectionSource = Application.CreateCollectionSource(Application.CreateObjectSpace(objectType), objectType, model.Id, model.DataAccessMode, Application.DefaultCollectionSourceMode);
-			return Application.CreateListView(model, collectionSource, true);
+			LookupEditPropertyCollectionSource collectionSource = new LookupEditPropertyCollectionSource(Application.CreateObjectSpace(objectType),
+				MasterObjectType, null, CollectionSource.MemberInfo, DataSourcePropertyIsNullMode.CustomCriteria, null);
+			return Application.CreateListView(model, collectionSource, false);
 		}
 		// This stand-in's link list is the class's own list view, made without a lookup editor helper.
 		protected LookupEditorHelper LookUpEditorHelper { get { return null; } }
