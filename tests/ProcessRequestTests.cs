@@ -88,11 +88,12 @@ namespace Mobile.Tests {
 
         [Fact]
         public void LogonChecksThePasswordOfTheUserObject() {
-            Create<SecurityUser>(u => { u.UserName = "Sam"; u.SetPassword("secret"); });
-            const string logon = "{'name': 'AuthenticationStandardLogonParameters_DetailView$Edit', 'ClickedActionId': 'Logon', 'CurrentObject': {'UserName': 'Sam', 'Password': '";
+            string userName = "Sam" + Guid.NewGuid().ToString("N");
+            Create<SecurityUser>(u => { u.UserName = userName; u.SetPassword("secret"); });
+            string logon = "{'name': 'AuthenticationStandardLogonParameters_DetailView$Edit', 'ClickedActionId': 'Logon', 'CurrentObject': {'UserName': '" + userName + "', 'Password': '";
             var global = (IDictionary<string, object>)Process(logon + "secret'}}", new SecuredApplication())["GlobalModel"];
             Assert.Equal(true, global["authenticated"]);
-            Assert.Equal("Basic " + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("Sam:secret")), global["Authorization"]);
+            Assert.Equal("Basic " + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(userName + ":secret")), global["Authorization"]);
             Assert.IsType<ActionExecutionException>(Failure(() => Process(logon + "wrong'}}", new SecuredApplication())));
         }
     }
