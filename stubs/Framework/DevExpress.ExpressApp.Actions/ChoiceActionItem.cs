@@ -11,7 +11,6 @@ namespace DevExpress.ExpressApp.Actions {
 			Active = new BoolList();
 			Enabled = new BoolList();
 		}
-		public ChoiceActionItem(string caption, object data) : this(caption, caption, data) { }
 		public string Id { get; set; }
 		public string Caption { get; set; }
 		public object Data { get; set; }
@@ -24,6 +23,5 @@ namespace DevExpress.ExpressApp.Actions {
 		public string GetIdPath() {
 			return ParentItem == null ? Id : ParentItem.GetIdPath() + "/" + Id;
 		}
-		public override string ToString() { return Caption; }
 	}
 }

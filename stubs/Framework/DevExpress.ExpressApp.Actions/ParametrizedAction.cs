@@ -7,9 +7,7 @@ namespace DevExpress.ExpressApp.Actions {
 			ValueType = valueType;
 		}
 		public Type ValueType { get; }
-		public object Value { get; set; }
 		public void DoExecute(object value) {
-			Value = value;
 			ExecuteCore(args => Execute?.Invoke(this, (ParametrizedActionExecuteEventArgs)args), new ParametrizedActionExecuteEventArgs(this, value));
 		}
 		public event EventHandler<ParametrizedActionExecuteEventArgs> Execute;

@@ -6,6 +6,5 @@ namespace DevExpress.ExpressApp.Actions {
 		}
 		public Window PopupWindow { get; }
 		public View PopupWindowView { get { return PopupWindow?.View; } }
-		public object PopupWindowViewCurrentObject { get { return PopupWindowView?.CurrentObject; } }
 	}
 }

@@ -10,7 +10,6 @@ namespace DevExpress.ExpressApp.Security {
 		public Type UserType { get; }
 		public object LogonParameters { get; }
 		public bool NeedLogonParameters { get { return true; } }
-		public object User { get; private set; }
 		public void Logon(IObjectSpace objectSpace) {
 			AuthenticationStandardLogonParameters parameters = (AuthenticationStandardLogonParameters)LogonParameters;
 			IAuthenticationStandardUser user = string.IsNullOrEmpty(parameters.UserName) ? null
@@ -18,10 +17,10 @@ namespace DevExpress.ExpressApp.Security {
 			if(user == null || !user.ComparePassword(parameters.Password)) {
 				throw new UserFriendlyException(string.Format("Login failed for '{0}'. Make sure your user name and password are correct.", parameters.UserName));
 			}
-			User = user;
 		}
+		// The password is forgotten: the next logon needs it again.
 		public void Logoff() {
-			User = null;
+			((AuthenticationStandardLogonParameters)LogonParameters).Password = null;
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace DevExpress.ExpressApp.SystemModule {
 			base.OnDeactivated();
 		}
 		void Window_Changed(object sender, EventArgs e) { UpdateWindowCaption(); }
-		public void UpdateWindowCaption() {
+		void UpdateWindowCaption() {
 			IWindowTemplate template = Window.Template as IWindowTemplate;
 			if(template != null) {
 				template.SetCaption(GetWindowCaption(Application.ApplicationName).FirstPart);

@@ -20,8 +20,5 @@ namespace DevExpress.ExpressApp.Utils {
 		// Raised when ResultValue changes; controllers and actions follow it.
 		internal event EventHandler Changed;
 		public static implicit operator bool(BoolList list) { return list.ResultValue; }
-		public override string ToString() {
-			return string.Join(", ", items.Select(p => p.Key + "=" + p.Value));
-		}
 	}
 }
