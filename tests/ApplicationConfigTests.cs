@@ -4,6 +4,7 @@ using System.Linq;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Mobile;
 using DevExpress.ExpressApp.Mobile.Services;
+using DevExpress.ExpressApp.Security;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -15,6 +16,86 @@ namespace Mobile.Tests {
         }
         static string Kind(JObject view, string id) {
             return (string)Components(view["components"]).First(c => (string)c["id"] == id)["type"];
+        }
+
+        [Fact]
+        public void ConfigHasNavigationViewsCommandsDataStoresAndModel() {
+            const string url = "http://localhost/DataService.svc";
+            JObject config;
+            string filter;
+            using(var application = new OwnModelApplication()) {
+                application.Setup();
+                var listModel = (DevExpress.ExpressApp.Model.IModelListView)application.Model.Views["Contact_ListView"];
+                listModel.Criteria = "[Age] > 30 And StartsWith([Name], 'A')";
+                listModel.Columns.First(c => c.PropertyName == "Age").SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+                config = JObject.Parse(JsonSerializationHelper.Serialize(application.GetClientApplicationModel(url)));
+                filter = (string)application.WindowManager.CreatedWindows["Contact_ListView$View"].ViewModelManager.Values["listViewDataSourceFilterString"];
+            }
+            Dictionary<string, JObject> views = config["views"].Cast<JObject>().ToDictionary(v => (string)v["id"]);
+
+            // navigation: one command per navigation item, the default view among the views
+            Assert.Contains("Contact_ListView$View", config["navigation"]["items"].Select(i => (string)i["id"]));
+            Assert.True(views.ContainsKey((string)config["navigation"]["defaultView"]));
+
+            // list view: a list bound to listViewDataSource, sorted and filtered after the model's criteria (J10)
+            JObject list = views["Contact_ListView$View"];
+            Assert.Equal("$model.listViewDataSource", (string)Components(list["components"]).Single(c => (string)c["type"] == "list")["dataSource"]);
+            JObject dataSource = (JObject)list["dataSources"].Single(d => (string)d["id"] == "listViewDataSource");
+            Assert.Equal("Age", (string)dataSource["sort"].Single(o => (bool)o["desc"])["getter"]);
+            Assert.Equal("$model.listViewDataSourceFilter", (string)dataSource["filter"]);
+            Assert.StartsWith("[[\"Age\",\">\",", filter);
+            Assert.Contains("\"and\",[\"Name\",\"startswith\",", filter);
+
+            // detail views in $View and $Edit modes: one component of the member type's kind per member (J2)
+            Assert.Contains("$model.CurrentObject.Name", views["Contact_DetailView$View"].ToString());
+            JObject edit = views["Contact_DetailView$Edit"];
+            Assert.Equal(new[] { "input", "numberbox", "datebox", "lookup", "switch", "lookup" },
+                new[] { "Name", "Age", "Birthday", "Priority", "IsActive", "Department" }.Select(id => Kind(edit, id)));
+            Assert.Equal("shortDate", (string)Components(edit["components"]).First(c => (string)c["id"] == "Birthday")["displayFormat"]);
+
+            // commands New/Delete in the list view, Edit in the detail view, Save in the edit view
+            Func<JObject, IEnumerable<string>> commands = view => view["commands"].Select(c => (string)c["id"]);
+            Assert.Contains("New", commands(list));
+            Assert.Contains("Delete", commands(list));
+            Assert.Contains("SwitchToEditMode", commands(views["Contact_DetailView$View"]));
+            Assert.Contains("Save", commands(edit));
+
+            // one OData store per persistent class with its key; model, functions, modules, authorization
+            JObject store = (JObject)config["dataStores"].Single(s => ((string)s["id"]).EndsWith("Contact"));
+            Assert.Equal("Oid", (string)store["key"]);
+            Assert.Equal(url, (string)config["model"].Single(p => (string)p["name"] == "ServiceUrl")["defaultValue"]);
+            Assert.Contains("customizeRequestBeforeSend", config["functions"].Select(f => (string)f["name"]));
+            Assert.Contains("xafmobile", config["modules"].Select(m => (string)m["name"]));
+            Assert.True((bool)config["authorization"]["allowAnonymous"]);
+        }
+
+        // The test application with a model of its own, so that the criteria set here reach no other test.
+        class OwnModelApplication : TestApplication {
+            protected override bool IsSharedModel { get { return false; } }
+        }
+
+        [Fact]
+        public void WithSecurityTheConfigNamesTheLoginView() {
+            using(var application = new SecuredTestApplication()) {
+                application.Setup();
+                using(IObjectSpace objectSpace = application.CreateObjectSpace()) {
+                    var user = objectSpace.CreateObject<SecurityUser>();
+                    user.UserName = "ConfigBuilder";
+                    user.SetPassword("secret");
+                    objectSpace.CommitChanges();
+                }
+                JObject config = JObject.Parse(JsonSerializationHelper.Serialize(application.GetClientApplicationModel("http://localhost/DataService.svc")));
+                Assert.NotEqual(true, (bool?)config["authorization"]["allowAnonymous"]);
+                Assert.Equal("AuthenticationStandardLogonParameters_DetailView$Edit", (string)config["authorization"]["loginView"]);
+                Assert.Contains(config["views"], v => (string)v["id"] == (string)config["authorization"]["loginView"]);
+            }
+        }
+        class SecuredTestApplication : TestApplication {
+            public SecuredTestApplication() { Security = new SecurityStrategy(typeof(SecurityUser)); }
+            protected override void SetLogonParametersForUIBuilder(object logonParameters) {
+                ((AuthenticationStandardLogonParameters)logonParameters).UserName = "ConfigBuilder";
+                ((AuthenticationStandardLogonParameters)logonParameters).Password = "secret";
+            }
         }
 
         [Fact]
