@@ -13,7 +13,14 @@ namespace Mobile.Tests {
     // J3 (client actions run on the server, with J2's write-back) and J5 (logon) through MobileApplication.ProcessRequest,
     // on view models written as the client writes them.
     public class ProcessRequestTests {
-        class SecuredApplication : TestApplication {
+        // The tests' own object store: their commits do not meet the objects other test classes write meanwhile.
+        class Application : TestApplication {
+            public Application() {
+                objectSpaceProviders.Clear();
+                objectSpaceProviders.Add(new DevExpress.ExpressApp.Xpo.XPObjectSpaceProvider("ProcessRequestTests"));
+            }
+        }
+        class SecuredApplication : Application {
             public SecuredApplication() {
                 Security = new SecurityStrategy(typeof(SecurityUser));
                 UnauthorizedRequestDelay = 0;
@@ -21,7 +28,7 @@ namespace Mobile.Tests {
         }
         // Each request runs in a new application, as the data service runs it; the object store outlives them.
         static IDictionary<string, object> Process(string viewModel, MobileApplication application = null) {
-            using (application = application ?? new TestApplication()) {
+            using (application = application ?? new Application()) {
                 application.Setup();
                 return application.ProcessRequest(JsonSerializationHelper.Deserialize(viewModel.Replace('\'', '"')));
             }
@@ -30,7 +37,7 @@ namespace Mobile.Tests {
             return (IDictionary<string, object>)state["ViewModel"];
         }
         static IObjectSpace CreateObjectSpace() {
-            TestApplication application = new TestApplication();
+            Application application = new Application();
             application.Setup();
             return application.CreateObjectSpace();
         }
