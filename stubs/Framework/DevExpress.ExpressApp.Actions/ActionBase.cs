@@ -3,6 +3,7 @@ namespace DevExpress.ExpressApp.Actions {
 	// An action of a controller: placed into the template's action containers by Category, run by DoExecute of the
 	// concrete action, which raises Executing, the action's Execute event and Executed; an exception thrown there
 	// reaches the caller wrapped in ActionExecutionException. A view the handler puts into ShowViewParameters is shown.
+	// Execution does not look at Active/Enabled: those drive what the client shows (the client may still send e.g. Save).
 	public abstract class ActionBase {
 		XafApplication application;
 		string caption;
