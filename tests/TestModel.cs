@@ -10,6 +10,9 @@ using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
 using DevExpress.Xpo;
 
+// The tests share static state (object stores, the shared model, the security per thread): run them one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Mobile.Tests {
     // Small business classes shared by the tests.
     public enum Priority { Low, Normal, High }
