@@ -28,6 +28,9 @@ namespace Mobile.Tests {
                 var listModel = (DevExpress.ExpressApp.Model.IModelListView)application.Model.Views["Contact_ListView"];
                 listModel.Criteria = "[Age] > 30 And StartsWith([Name], 'A')";
                 listModel.Columns.First(c => c.PropertyName == "Age").SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+                var sampleModel = (DevExpress.ExpressApp.Model.IModelDetailView)application.Model.Views["Sample_DetailView"];
+                sampleModel.SetValue("MobileVisible", true);
+                ((DevExpress.ExpressApp.Model.IModelMemberViewItem)sampleModel.Items["Notes"]).RowCount = 3;
                 config = JObject.Parse(JsonSerializationHelper.Serialize(application.GetClientApplicationModel(url)));
                 filter = (string)application.WindowManager.CreatedWindows["Contact_ListView$View"].ViewModelManager.Values["listViewDataSourceFilterString"];
             }
@@ -51,6 +54,9 @@ namespace Mobile.Tests {
             JObject edit = views["Contact_DetailView$Edit"];
             Assert.Equal(new[] { "input", "numberbox", "datebox", "lookup", "switch", "lookup" },
                 new[] { "Name", "Age", "Birthday", "Priority", "IsActive", "Department" }.Select(id => Kind(edit, id)));
+            Assert.Equal(new[] { "textarea", "passbox", "colorpicker", "lookup" },
+                new[] { "Notes", "Password", "Color", "TargetType" }.Select(id => Kind(views["Sample_DetailView$Edit"], id)));
+            Assert.Equal("fileimage", Kind(views["Sample_DetailView$View"], "Photo"));
             Assert.Equal("shortDate", (string)Components(edit["components"]).First(c => (string)c["id"] == "Birthday")["displayFormat"]);
 
             // commands New/Delete in the list view, Edit in the detail view, Save in the edit view
@@ -69,9 +75,23 @@ namespace Mobile.Tests {
             Assert.True((bool)config["authorization"]["allowAnonymous"]);
         }
 
-        // The test application with a model of its own, so that the criteria set here reach no other test.
+        // The test application with a model of its own, so that the criteria set here reach no other test, and a
+        // class with the remaining J2 member types (not persistent: no other test's data service serves it).
         class OwnModelApplication : TestApplication {
+            public OwnModelApplication() { Modules.Add(new SampleModule()); }
             protected override bool IsSharedModel { get { return false; } }
+        }
+        class SampleModule : ModuleBase {
+            public SampleModule() { AdditionalExportedTypes.Add(typeof(Sample)); }
+        }
+        [DevExpress.Xpo.NonPersistent]
+        public class Sample : DevExpress.Persistent.BaseImpl.BaseObject {
+            public string Notes { get; set; }
+            [System.ComponentModel.PasswordPropertyText(true)]
+            public string Password { get; set; }
+            public System.Drawing.Color Color { get; set; }
+            public Type TargetType { get; set; }
+            public byte[] Photo { get; set; }
         }
 
         [Fact]
