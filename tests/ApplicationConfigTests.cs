@@ -4,6 +4,7 @@ using System.Linq;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Mobile;
 using DevExpress.ExpressApp.Mobile.Services;
+using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Security;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -25,12 +26,18 @@ namespace Mobile.Tests {
             string filter;
             using(var application = new OwnModelApplication()) {
                 application.Setup();
-                var listModel = (DevExpress.ExpressApp.Model.IModelListView)application.Model.Views["Contact_ListView"];
+                var listModel = (IModelListView)application.Model.Views["Contact_ListView"];
                 listModel.Criteria = "[Age] > 30 And StartsWith([Name], 'A')";
                 listModel.Columns.First(c => c.PropertyName == "Age").SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
-                var sampleModel = (DevExpress.ExpressApp.Model.IModelDetailView)application.Model.Views["Sample_DetailView"];
+                // the sample class's detail view: shown, a long text, a static text and an action container item
+                var sampleModel = (IModelDetailView)application.Model.Views["Sample_DetailView"];
                 sampleModel.SetValue("MobileVisible", true);
-                ((DevExpress.ExpressApp.Model.IModelMemberViewItem)sampleModel.Items["Notes"]).RowCount = 3;
+                ((IModelMemberViewItem)sampleModel.Items["Notes"]).RowCount = 3;
+                sampleModel.Items.AddNode<IModelStaticText>("Hint").Text = "Sample hint";
+                sampleModel.Items.AddNode<IModelActionContainerViewItem>("Edit");
+                foreach(string id in new[] { "Hint", "Edit" }) {
+                    ((IModelNode)sampleModel.Layout.First()).AddNode<IModelLayoutViewItem>(id);
+                }
                 config = JObject.Parse(JsonSerializationHelper.Serialize(application.GetClientApplicationModel(url)));
                 filter = (string)application.WindowManager.CreatedWindows["Contact_ListView$View"].ViewModelManager.Values["listViewDataSourceFilterString"];
             }
@@ -57,6 +64,9 @@ namespace Mobile.Tests {
             Assert.Equal(new[] { "textarea", "passbox", "colorpicker", "lookup" },
                 new[] { "Notes", "Password", "Color", "TargetType" }.Select(id => Kind(views["Sample_DetailView$Edit"], id)));
             Assert.Equal("fileimage", Kind(views["Sample_DetailView$View"], "Photo"));
+            JObject sampleView = views["Sample_DetailView$View"];
+            Assert.Equal("Sample hint", (string)Components(sampleView["components"]).First(c => (string)c["id"] == "Hint")["text"]);
+            Assert.Contains("SwitchToEditMode", Components(sampleView["components"]).First(c => (string)c["id"] == "Edit").ToString());
             Assert.Equal("shortDate", (string)Components(edit["components"]).First(c => (string)c["id"] == "Birthday")["displayFormat"]);
 
             // commands New/Delete in the list view, Edit in the detail view, Save in the edit view
