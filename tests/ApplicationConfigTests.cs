@@ -134,7 +134,7 @@ namespace Mobile.Tests {
                 application.Setup();
                 try {
                     application.GetClientApplicationModel("http://localhost/DataService.svc");
-                    Assert.True(false, "No error without navigation items.");
+                    Assert.Fail("No error without navigation items.");
                 }
                 catch(UserFriendlyException e) {
                     Assert.StartsWith("At least one navigation item", e.Message);
