@@ -26,6 +26,12 @@ namespace Example {
         public Image Photo { get; set; }
         [Association]
         public Department Department { get; set; }
+        // A save with a negative age fails validation (the data service answers the models state).
+        protected override void OnSaving() {
+            if(Age < 0) {
+                throw new DevExpress.Persistent.Validation.ValidationException("The age cannot be negative.");
+            }
+        }
     }
 
     // The other side of Contact.Department: a collection.

@@ -95,5 +95,27 @@ namespace Mobile.Tests {
             // The logon window's own request carries no credentials yet.
             Assert.Equal(200, Send<SecuredApplication>("POST", "ProcessRequest", "{\"parameter\": \"{}\"}").ResponseStatusCode);
         }
+
+        static Host SaveAndClose(string oid, string subject) {
+            string viewModel = new JObject { ["name"] = "TestTask_DetailView$Edit", ["ClickedActionId"] = "SaveAndClose",
+                ["CurrentObject"] = new JObject { ["Oid"] = oid, ["Subject"] = subject } }.ToString();
+            return Send("POST", "ProcessRequest", new JObject { ["parameter"] = viewModel }.ToString());
+        }
+        [Fact]
+        public void ProcessRequestRunsTheClickedActionAndAFailingValidationAnswersTheModelsState() {
+            string oid = (string)Send("POST", "Mobile_Tests_TestTask", "{\"Subject\": \"draft\"}").Json["d"]["Oid"];
+            Host saved = SaveAndClose(oid, "final");
+            Assert.True((bool)JObject.Parse((string)saved.Json["value"])["ViewModel"]["IsClosed"]);
+            Assert.Equal("final", (string)Send("GET", "Mobile_Tests_TestTask(guid'" + oid + "')").Json["d"]["Subject"]);
+
+            Host failed = SaveAndClose(oid, "invalid");
+            Assert.Equal(500, failed.ResponseStatusCode);
+            JToken error = failed.Json["odata.error"];
+            Assert.Equal("The subject is invalid.", (string)error["message"]["value"]);
+            JObject modelsState = JObject.Parse((string)error["error.modelState"]);
+            Assert.Equal("The subject is invalid.", (string)modelsState["ErrorMessage"]);
+            Assert.Equal("invalid", (string)modelsState["ViewModel"]["CurrentObject"]["Subject"]);
+            Assert.Equal("final", (string)Send("GET", "Mobile_Tests_TestTask(guid'" + oid + "')").Json["d"]["Subject"]);
+        }
     }
 }

@@ -75,7 +75,10 @@ namespace WebStub {
 		public override string GetRawUrl() { return request.RawUrl; }
 		public override string GetQueryString() { return request.Url.Query.TrimStart('?'); }
 		public override byte[] GetQueryStringRawBytes() { return System.Text.Encoding.UTF8.GetBytes(GetQueryString()); }
-		public override string GetHttpVerbName() { return request.HttpMethod; }
+		// Mono's WCF drops requests whose verb is not GET/POST/PUT/DELETE/OPTIONS: MERGE and PATCH go on as POST with the
+		// X-HTTP-Method header OData clients tunnel them with.
+		bool Tunneled { get { return request.HttpMethod == "MERGE" || request.HttpMethod == "PATCH"; } }
+		public override string GetHttpVerbName() { return Tunneled ? "POST" : request.HttpMethod; }
 		public override string GetHttpVersion() { return "HTTP/" + request.ProtocolVersion; }
 		public override string GetRemoteAddress() { return request.RemoteEndPoint.Address.ToString(); }
 		public override int GetRemotePort() { return request.RemoteEndPoint.Port; }
@@ -83,13 +86,16 @@ namespace WebStub {
 		public override int GetLocalPort() { return request.LocalEndPoint.Port; }
 		public override string GetServerName() { return request.Url.Host; }
 		public override string GetKnownRequestHeader(int index) { return request.Headers[GetKnownRequestHeaderName(index)]; }
-		public override string GetUnknownRequestHeader(string name) { return request.Headers[name]; }
+		public override string GetUnknownRequestHeader(string name) { return Tunneled && name == "X-HTTP-Method" ? request.Headers[name] ?? request.HttpMethod : request.Headers[name]; }
 		public override string[][] GetUnknownRequestHeaders() {
 			var result = new List<string[]>();
 			foreach(string name in request.Headers.AllKeys) {
 				if(GetKnownRequestHeaderIndex(name) < 0) {
 					result.Add(new[] { name, request.Headers[name] });
 				}
+			}
+			if(Tunneled && request.Headers["X-HTTP-Method"] == null) {
+				result.Add(new[] { "X-HTTP-Method", request.HttpMethod });
 			}
 			return result.ToArray();
 		}

@@ -31,7 +31,8 @@ namespace System.Data.Services {
 		public Message CreateReply() {
 			Message reply = Message.CreateMessage(MessageVersion.None, "", new BinaryBodyWriter(responseStream.ToArray()));
 			reply.Properties.Add(WebBodyFormatMessageProperty.Name, new WebBodyFormatMessageProperty(WebContentFormat.Raw));
-			var response = new HttpResponseMessageProperty { StatusCode = (HttpStatusCode)ResponseStatusCode };
+			// An empty body (204) is suppressed: Mono's ASP.NET response stream refuses to write zero bytes.
+			var response = new HttpResponseMessageProperty { StatusCode = (HttpStatusCode)ResponseStatusCode, SuppressEntityBody = responseStream.Length == 0 };
 			foreach(string name in ResponseHeaders.AllKeys) {
 				response.Headers[name] = ResponseHeaders[name];
 			}

@@ -10,7 +10,8 @@ namespace DevExpress.ExpressApp.Xpo {
 		internal XPObjectSpace(ObjectStore store) {
 			this.store = store;
 		}
-		public virtual void Dispose() { }
+		// Objects are shared instances: edits this space did not commit are dropped with it.
+		public virtual void Dispose() { Rollback(); }
 		static ITypeInfo TypeInfo(Type type) { return XafTypesInfo.Instance.FindTypeInfo(type); }
 		static bool Contains(List<object> list, object obj) { return list.Any(o => ReferenceEquals(o, obj)); }
 		object Touch(object obj) {
