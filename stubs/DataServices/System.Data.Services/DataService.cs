@@ -105,7 +105,7 @@ namespace System.Data.Services {
 			}, LightJson);
 		}
 		void ProcessResourceRequest(string method, string path, NameValueCollection options) {
-			GC.KeepAlive(CurrentDataSource);
+			_ = CurrentDataSource; // created first: its creation may refuse the request
 			metadata = (IDataServiceMetadataProvider)GetService(typeof(IDataServiceMetadataProvider));
 			query = (IDataServiceQueryProvider)GetService(typeof(IDataServiceQueryProvider));
 			updatable = (IUpdatable)GetService(typeof(IDataServiceUpdateProvider2));
@@ -335,17 +335,12 @@ namespace System.Data.Services {
 			host.ResponseHeaders["Location"] = EntityUri(entity, type);
 			Write(201, new JObject { ["d"] = WriteEntity(entity, null) }, VerboseJson);
 		}
-		// Sets the members the body names; a key is kept, a reference is given as { "__metadata": { "uri": ... } } or null.
+		// Sets the served members the body names (others, such as "__metadata" or members the type does not serve, are passed
+		// over); a key is kept, a reference is given as { "__metadata": { "uri": ... } } or null.
 		void Apply(object entity, ResourceType type, JObject body) {
 			foreach(JProperty property in body.Properties()) {
-				if(property.Name == "__metadata") {
-					continue;
-				}
 				ResourceProperty resourceProperty = type.FindProperty(property.Name);
-				if(resourceProperty == null) {
-					throw new DataServiceException(400, "The property '" + property.Name + "' does not exist on the type '" + type.FullName + "'.");
-				}
-				if((resourceProperty.Kind & (ResourcePropertyKind.Key | ResourcePropertyKind.ResourceSetReference)) != 0) {
+				if(resourceProperty == null || (resourceProperty.Kind & (ResourcePropertyKind.Key | ResourcePropertyKind.ResourceSetReference)) != 0) {
 					continue;
 				}
 				object value;
