@@ -14,19 +14,33 @@ namespace WebStub {
 	public class WebServer : MarshalByRefObject {
 		public static int Run(string port) {
 			string site = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(typeof(WebServer).Assembly.Location)));
-			var server = (WebServer)ApplicationHost.CreateApplicationHost(typeof(WebServer), "/", site);
-			Console.WriteLine("listening on " + server.Start(port) + " site " + site);
-			Thread.Sleep(Timeout.Infinite);
-			return 0;
+			while(true) {
+				var server = (WebServer)ApplicationHost.CreateApplicationHost(typeof(WebServer), "/", site);
+				Console.WriteLine("listening on " + server.Start(port) + " site " + site);
+				// ASP.NET unloads the site's domain when bin/ or web.config changes: then serve the site from a new one.
+				while(IsAlive(server)) {
+					Thread.Sleep(1000);
+				}
+			}
+		}
+		static bool IsAlive(WebServer server) {
+			try {
+				return server.IsAlive();
+			}
+			catch(AppDomainUnloadedException) {
+				return false;
+			}
 		}
 		HttpListener listener;
 		public override object InitializeLifetimeService() { return null; }
+		public bool IsAlive() { return listener.IsListening; }
 		public string Start(string port) {
 			var settings = WebConfigurationManager.AppSettings;
 			string prefix = "http://" + settings["WebServerAddress"] + ":" + (port ?? settings["WebServerPort"]) + "/";
 			listener = new HttpListener();
 			listener.Prefixes.Add(prefix);
 			listener.Start();
+			AppDomain.CurrentDomain.DomainUnload += (sender, e) => listener.Close();
 			listener.BeginGetContext(OnContext, null);
 			return prefix;
 		}
