@@ -47,7 +47,13 @@ namespace System.Data.Services {
 		public Message ProcessRequestForMessage(Stream messageBody) {
 			var wcfHost = new WcfDataServiceHost(messageBody);
 			AttachHost(wcfHost);
-			ProcessRequest();
+			try {
+				ProcessRequest();
+			}
+			finally {
+				// One instance per call, which Mono's WCF never disposes.
+				(this as IDisposable)?.Dispose();
+			}
 			return wcfHost.CreateReply();
 		}
 		public void ProcessRequest() {
