@@ -8,7 +8,7 @@ namespace DevExpress.Xpo {
 		public XpoMetadata(ITypesInfo typesInfo) {
 			this.typesInfo = typesInfo;
 		}
-		public string ContainerNamespace { get { return "XafDataService"; } }
+		const string ContainerNamespace = "XafDataService";
 		IEnumerable<ResourceType> PersistentTypes {
 			get { return ((TypesInfo)typesInfo).KnownTypes.Where(t => t.IsPersistent && !t.Type.IsGenericTypeDefinition).Select(t => GetResourceType(t.Type)).ToList(); }
 		}
