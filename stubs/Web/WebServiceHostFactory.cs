@@ -1,4 +1,4 @@
-// Stand-in for System.ServiceModel.Activation.WebServiceHostFactory (the factory the site's .svc files name), with the Mono workarounds of hosting.md.
+// Stand-in for System.ServiceModel.Activation.WebServiceHostFactory (the factory the site's .svc files name), with workarounds for what Mono's WCF hosting lacks.
 using System;
 using System.Net;
 using System.Runtime.Serialization;
@@ -32,7 +32,7 @@ namespace WebStub {
 			}
 			return host;
 		}
-		// Seam for the encoder of .NET-style <Binary> message bodies (issue 7): its file implements this to put itself into the binding.
+		// Seam for the encoder of .NET-style <Binary> message bodies: BinaryBodyMessageEncoder.cs implements this to put itself into the binding.
 		static partial void AddBinaryEncoder(ref Binding binding);
 
 		class RawContentTypeMapper : WebContentTypeMapper {

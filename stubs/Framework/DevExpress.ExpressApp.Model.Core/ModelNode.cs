@@ -45,11 +45,6 @@ namespace DevExpress.ExpressApp.Model.Core {
 			Creator.GenerateNodes(node, nodeType);
 			return node;
 		}
-		internal void Remove() {
-			lock(Parent.nodes) {
-				Parent.nodes.Remove(this);
-			}
-		}
 		public T GetValue<T>(string name) {
 			object value = GetValue(name, typeof(T));
 			return value == null ? default(T) : (T)value;

@@ -33,7 +33,6 @@ namespace DevExpress.ExpressApp.Xpo {
 			result.ForEach(o => Touch(o));
 			return result;
 		}
-		public IQueryable<T> GetObjectsQuery<T>() { return GetObjects(typeof(T)).Cast<T>().AsQueryable(); }
 		public object FindObject(Type objectType, CriteriaOperator criteria) {
 			return GetObjects(objectType, criteria).Cast<object>().FirstOrDefault();
 		}
@@ -131,14 +130,6 @@ namespace DevExpress.ExpressApp.Xpo {
 			touchedObjects.ForEach(store.Restore);
 			newObjects.Clear();
 			deletedObjects.Clear();
-		}
-		// Asks the Refreshing handlers, then drops this space's changes; false when a handler cancels.
-		public bool Refresh() {
-			CancelEventArgs args = new CancelEventArgs();
-			Refreshing?.Invoke(this, args);
-			if(args.Cancel) return false;
-			Rollback();
-			return true;
 		}
 		public CriteriaOperator ParseCriteria(string criteria) { return CriteriaOperator.Parse(criteria); }
 		public event EventHandler Committed;

@@ -1,4 +1,4 @@
-// Stand-in for the application framework: DevExpress.ExpressApp.CollectionSourceBase, the objects a list view shows: objects of a type in an object space that fit all its named criteria.
+// Stand-in for the application framework: DevExpress.ExpressApp.CollectionSourceBase, what a list view shows: objects of a type in an object space, with named criteria.
 namespace DevExpress.ExpressApp {
 	public abstract class CollectionSourceBase {
 		// A criteria no object fits (1 = 0).
@@ -10,19 +10,5 @@ namespace DevExpress.ExpressApp {
 		public IObjectSpace ObjectSpace { get; }
 		public ITypeInfo ObjectTypeInfo { get; }
 		public CriteriaDictionary Criteria { get; } = new CriteriaDictionary();
-		// The criteria joined with And (null when there are none).
-		protected CriteriaOperator CombinedCriteria {
-			get {
-				List<CriteriaOperator> operands = Criteria.Values.Where(c => !ReferenceEquals(c, null)).ToList();
-				if(operands.Count < 2) return operands.FirstOrDefault();
-				GroupOperator result = new GroupOperator() { OperatorType = GroupOperatorType.And };
-				result.Operands.AddRange(operands);
-				return result;
-			}
-		}
-		// The objects, read anew on each call.
-		public virtual IList List {
-			get { return ObjectSpace.GetObjects(ObjectTypeInfo.Type, CombinedCriteria); }
-		}
 	}
 }

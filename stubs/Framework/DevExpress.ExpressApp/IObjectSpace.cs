@@ -4,7 +4,6 @@ namespace DevExpress.ExpressApp {
 		object CreateObject(Type type);
 		T CreateObject<T>();
 		IList GetObjects(Type type, CriteriaOperator criteria = null);
-		IQueryable<T> GetObjectsQuery<T>();
 		object GetObjectByKey(Type objectType, object key);
 		object FindObject(Type objectType, CriteriaOperator criteria);
 		string GetKeyPropertyName(Type type);
@@ -12,7 +11,6 @@ namespace DevExpress.ExpressApp {
 		void Delete(object obj);
 		void CommitChanges();
 		void Rollback();
-		bool Refresh();
 		bool IsNewObject(object obj);
 		object GetKeyValue(object obj);
 		CriteriaOperator ParseCriteria(string criteria);

@@ -8,7 +8,6 @@ namespace DevExpress.ExpressApp {
 		internal static readonly TemplateContext NestedFrame = new TemplateContext("NestedFrame");
 		readonly string name;
 		public TemplateContext(string name) { this.name = name; }
-		public string Name { get { return name; } }
 		public override bool Equals(object obj) { return obj is TemplateContext other && other.name == name; }
 		public override int GetHashCode() { return name == null ? 0 : name.GetHashCode(); }
 		public static bool operator ==(TemplateContext a, TemplateContext b) { return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b); }

@@ -8,9 +8,6 @@ namespace DevExpress.ExpressApp {
 			this[ViewIdKey] = viewId;
 			this[ObjectKeyKey] = objectKey;
 		}
-		public ViewShortcut(Type objectType, string objectKey, string viewId) : this(viewId, objectKey) {
-			this[ObjectClassNameKey] = objectType == null ? null : objectType.FullName;
-		}
 		public string ViewId { get { return this[ViewIdKey]; } }
 		public string ObjectClassName { get { return this[ObjectClassNameKey]; } }
 		public string ObjectKey { get { return this[ObjectKeyKey]; } }

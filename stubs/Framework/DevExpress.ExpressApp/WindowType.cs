@@ -3,6 +3,5 @@ namespace DevExpress.ExpressApp {
 	public enum WindowType {
 		Any,
 		Main,
-		Child,
 	}
 }
