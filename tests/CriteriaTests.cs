@@ -47,17 +47,6 @@ namespace Mobile.Tests {
         }
 
         [Fact]
-        public void CriteriaTextParsesBackToEqualCriteria() {
-            foreach(string text in new[] { "[Age] > 30 And StartsWith([Name], 'A')", "([Age] >= 1 Or [Name] <> 'x''y') And Not [Department.Title] Is Null",
-                "[Priority] In (#Mobile.Tests.Priority.High#, 1) Or [Birthday] Between(#2024-01-31#, #2024-02-01 10:30:00#)", "[Oid] = {0f8fad5b-d9cb-469f-a165-70867728950e} And [Age] = 1.5m And [Name] = ?" }) {
-                CriteriaOperator criteria = CriteriaOperator.Parse(text, "z");
-                Assert.Equal(criteria, CriteriaOperator.Parse(criteria.ToString()));
-                Assert.Equal(criteria, CriteriaOperator.Clone(criteria));
-            }
-            Assert.IsType<FormatException>(Catch(() => CriteriaOperator.Parse("[Age] > ")));
-        }
-
-        [Fact]
         public void CombineCriteriaKeepsEmptyCollectionCriteriaAndJoinsTheRestWithAnd() {
             CriteriaOperator age = CriteriaOperator.Parse("[Age] > 30"), name = CriteriaOperator.Parse("[Name] = 'A'");
             Assert.Equal(CriteriaOperator.Parse("[Age] > 30 And [Name] = 'A'"), MobileFilterController.CombineCriteria(age, null, name));

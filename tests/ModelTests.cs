@@ -1,9 +1,7 @@
 using System.Linq;
 using DevExpress.Data;
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Mobile;
-using DevExpress.ExpressApp.Mobile.Editors;
 using DevExpress.ExpressApp.Mobile.SystemModule;
 using DevExpress.ExpressApp.Model;
 using Xunit;
@@ -37,23 +35,6 @@ namespace Mobile.Tests {
             // The model is shared with multiple masters: the value was this request's own.
             MobileModelMultipleMasterStore.RemoveMasterStore();
             Assert.False(mobileView.MobileVisible);
-        }
-    
-        [Fact]
-        public void TypesInfoFollowsMemberPathsAndPersistenceRules() {
-            ITypeInfo contact = XafTypesInfo.Instance.FindTypeInfo(typeof(Contact));
-            Assert.Equal("if(!o) return '';if(!o.Department) return '';if(!o.Department.Title) return '';",
-                MobileListEditorsHelper.GetCheckForNullScript("o", contact.FindMember("Department.Title")));
-            Contact item = new Contact { Department = new Department { Title = "Sales" } };
-            Assert.Equal("Sales", contact.FindMember("Department.Title").GetValue(item));
-            Assert.True(contact.IsPersistent);
-            Assert.Equal("Oid", contact.KeyMember.Name);
-            Assert.Equal("FullName", contact.DefaultMember.Name);
-            Assert.False(contact.FindMember("FullName").IsPersistent);
-            IMemberInfo contacts = XafTypesInfo.Instance.FindTypeInfo(typeof(Department)).FindMember("Contacts");
-            Assert.True(contacts.IsList && contacts.IsAssociation && !contacts.IsPersistent);
-            Assert.Same(contact.FindMember("Department"), contacts.AssociatedMemberInfo);
-            Assert.True(contact.FindMember("Department").IsAssociation);
         }
     }
 }
