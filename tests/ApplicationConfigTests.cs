@@ -128,6 +128,17 @@ namespace Mobile.Tests {
             }
         }
 
+        // J9: the metadata service's trace log names the config build that just ran.
+        [Fact]
+        public void LogNamesTheApplicationBuild() {
+            var service = new MobileMetadataService<TestApplication>();
+            int builtBefore = service.Log().Split('\n').Count(l => l.Contains("Mobile application built."));
+            service.AppConfig("http://localhost/DataService.svc").Dispose();
+            string[] log = service.Log().Split('\n');
+            Assert.Contains(log, l => l.Contains("Starting Mobile application building."));
+            Assert.Equal(builtBefore + 1, log.Count(l => l.Contains("Mobile application built.")));
+        }
+
         [Fact]
         public void NoNavigationItemInTheDefaultGroupFails() {
             using(var application = new NoNavigationApplication()) {

@@ -2,6 +2,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors {
     public enum MobilePropertyEditorBindingMode {
         ViewModel,
         ListRowItem,
-        ListGroupItem
+        ListGroupItem,
+        Static
     }
 }
