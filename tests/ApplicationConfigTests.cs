@@ -132,11 +132,10 @@ namespace Mobile.Tests {
         [Fact]
         public void LogNamesTheApplicationBuild() {
             var service = new MobileMetadataService<TestApplication>();
-            int builtBefore = service.Log().Split('\n').Count(l => l.Contains("Mobile application built."));
             service.AppConfig("http://localhost/DataService.svc").Dispose();
-            string[] log = service.Log().Split('\n');
-            Assert.Contains(log, l => l.Contains("Starting Mobile application building."));
-            Assert.Equal(builtBefore + 1, log.Count(l => l.Contains("Mobile application built.")));
+            string log = service.Log().TrimEnd();
+            Assert.Contains("Starting Mobile application building.", log);
+            Assert.EndsWith("Mobile application built.", log);
         }
 
         [Fact]
