@@ -86,23 +86,28 @@ namespace DevExpress.ExpressApp.Mobile {
             }
 
             clientApplicationCreating = true;
-            InitializeLanguage();
-            MobileModel.ApplicationConfig result = new MobileModelBuilder(this).Build(serviceUrl);
-            if (CustomizeApplicationConfig != null) {
-                CustomizeApplicationConfigEventArgs args = new CustomizeApplicationConfigEventArgs { ApplicationConfig = result };
-                CustomizeApplicationConfig(this, args);
-                if (args.ApplicationConfig != null) {
-                    result = args.ApplicationConfig;
+            MobileModel.ApplicationConfig result;
+            try {
+                InitializeLanguage();
+                result = new MobileModelBuilder(this).Build(serviceUrl);
+                if (CustomizeApplicationConfig != null) {
+                    CustomizeApplicationConfigEventArgs args = new CustomizeApplicationConfigEventArgs { ApplicationConfig = result };
+                    CustomizeApplicationConfig(this, args);
+                    if (args.ApplicationConfig != null) {
+                        result = args.ApplicationConfig;
+                    }
+                }
+                if (ApplicationConfigCustomized != null) {
+                    CustomizeApplicationConfigEventArgs args = new CustomizeApplicationConfigEventArgs { ApplicationConfig = result };
+                    ApplicationConfigCustomized(this, args);
+                    if (args.ApplicationConfig != null) {
+                        result = args.ApplicationConfig;
+                    }
                 }
             }
-            if (ApplicationConfigCustomized != null) {
-                CustomizeApplicationConfigEventArgs args = new CustomizeApplicationConfigEventArgs { ApplicationConfig = result };
-                ApplicationConfigCustomized(this, args);
-                if (args.ApplicationConfig != null) {
-                    result = args.ApplicationConfig;
-                }
+            finally {
+                clientApplicationCreating = false;
             }
-            clientApplicationCreating = false;
             Tracing.Tracer.LogText("Mobile application built.");
             return result;
         }
@@ -121,8 +126,9 @@ namespace DevExpress.ExpressApp.Mobile {
                 if (sharedModelManager == null) {
                     lock (sharedAppLocker) {
                         if (sharedModelManager == null) {
-                            sharedModelManager = base.CreateModelManager(boModelTypes);
-                            ((IUnchangeableModelProvider)sharedModelManager).GetUnchangeableModel().HasMultipleMasters = true;
+                            ApplicationModelManager modelManager = base.CreateModelManager(boModelTypes);
+                            ((IUnchangeableModelProvider)modelManager).GetUnchangeableModel().HasMultipleMasters = true;
+                            sharedModelManager = modelManager;
                         }
                     }
                 }

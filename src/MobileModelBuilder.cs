@@ -69,7 +69,7 @@ namespace DevExpress.ExpressApp.Mobile
             applicationConfig.OnStarted = FunctionsManager.AddToMethod(applicationConfig.OnStarted, application.ClientScriptsOnApplicationStart.Values);
             applicationConfig.Functions.AddRange(application.GlobalModelManager.Functions.Values);
             ModelFunction functionHandleBeforeSend = applicationConfig.Functions.Find(function => function.Name == "customizeRequestBeforeSend");
-            FunctionsManager.AddToMethod(functionHandleBeforeSend.Function, application.ClientScriptsBeforeSendRequest.Values); 
+            functionHandleBeforeSend.Function = FunctionsManager.AddToMethod(functionHandleBeforeSend.Function, application.ClientScriptsBeforeSendRequest.Values); 
             
             return applicationConfig;
         }

@@ -1,6 +1,6 @@
 /*
- * Serves the mobile client's static files over HTTP. An address that ends in /Static or lacks the
- * current version string is redirected. Otherwise the path is stripped of its bundle and version
+ * Serves the mobile client's static files over HTTP. An address that ends in /Static or names another
+ * version than the current one is redirected. Otherwise the path is stripped of its bundle and version
  * segments and offered to a chain of readers in order, and the first reader that returns bytes
  * wins. Bytes from the file system or modules readers, or from any path containing "modules", go
  * to the application for rewriting before being written with a content type derived from the path.
@@ -33,12 +33,15 @@ namespace DevExpress.ExpressApp.Mobile {
         /// </summary>
         public virtual MobileApplication MobileApplication { 
             get {
-                if (mobileApplication == null) {
-                    mobileApplication = Activator.CreateInstance<T>();
-                    mobileApplication.Setup();
-                    mobileApplication.CheckCompatibility();
+                lock (mobileApplicationLocker) {
+                    if (mobileApplication == null) {
+                        T application = Activator.CreateInstance<T>();
+                        application.Setup();
+                        application.CheckCompatibility();
+                        mobileApplication = application;
+                    }
+                    return mobileApplication;
                 }
-                return mobileApplication;
             }
         }
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), System.ComponentModel.DXHelpExclude(true)]
@@ -52,12 +55,16 @@ namespace DevExpress.ExpressApp.Mobile {
                     const string replacePattern = @"^/Static/\d+\.\d+\.\d+\.\d+/"; 
                     Regex regexHelper = new Regex(replacePattern, RegexOptions.IgnoreCase);
                     redirectPath = regexHelper.Replace(path, "/Static/" + "17.2.4.0" + "/");
+                    if (redirectPath == path) {
+                        redirectPath = null;
+                    }
                 }
             }
             return !String.IsNullOrEmpty(redirectPath);
         }
         private string playerVersionName = null;
         private T mobileApplication = null;
+        private readonly object mobileApplicationLocker = new object();
         /// <summary>
         /// Only null triggers a new read, so an empty string from a failed match is cached as well.
         /// </summary>

@@ -29,11 +29,11 @@ namespace DevExpress.ExpressApp.Mobile {
         }
         public static string ReadResourceStringFromCurrentAssembly(string resourceName) {
             byte[] contents = ReadResourceFromCurrentAssembly(resourceName);
-            return Encoding.UTF8.GetString(contents);
+            return contents == null ? null : Encoding.UTF8.GetString(contents);
         }
         public static string ReadResourceStringFromAssembly(string resourceName, Assembly assembly) {
             byte[] contents = ReadResourceFromAssembly(resourceName, assembly);
-            return Encoding.UTF8.GetString(contents);
+            return contents == null ? null : Encoding.UTF8.GetString(contents);
         }
         /// <summary>
         /// On a case-insensitive match the stored spelling is returned, so resources.static.app.js

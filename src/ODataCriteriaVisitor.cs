@@ -201,7 +201,7 @@ namespace DevExpress.ExpressApp.Mobile {
                     string customFunctionName = parameters[0].ToString();
                     parameters.RemoveAt(0);
                     var customFunction = CriteriaOperator.GetCustomFunction(customFunctionName);
-                    return new OperandValue(customFunction.Evaluate(new object[] { parameters }));
+                    return new OperandValue(customFunction.Evaluate(parameters.ToArray()));
                 default:
                     return base.Visit(theOperator);
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Mobile;
+using DevExpress.ExpressApp.Mobile.Editors;
 using DevExpress.ExpressApp.Mobile.Services;
 using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Security;
@@ -24,11 +25,16 @@ namespace Mobile.Tests {
             const string url = "http://localhost/DataService.svc";
             JObject config;
             string filter;
+            JObject enumGetter;
             using(var application = new OwnModelApplication()) {
                 application.Setup();
                 var listModel = (IModelListView)application.Model.Views["Contact_ListView"];
                 listModel.Criteria = "[Age] > 30 And StartsWith([Name], 'A')";
                 listModel.Columns.First(c => c.PropertyName == "Age").SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+                // captions with an apostrophe, which the generated client scripts quote
+                listModel.Caption = "Ann's contacts";
+                application.Model.Views["Contact_DetailView"].Caption = "Contact's card";
+                ((IModelDetailView)application.Model.Views["Department_DetailView"]).Items["Contacts"].Caption = "Department's staff";
                 // the sample class's detail view: shown, a long text, a static text and an action container item
                 var sampleModel = (IModelDetailView)application.Model.Views["Sample_DetailView"];
                 sampleModel.SetValue("MobileVisible", true);
@@ -40,6 +46,12 @@ namespace Mobile.Tests {
                 }
                 config = JObject.Parse(JsonSerializationHelper.Serialize(application.GetClientApplicationModel(url)));
                 filter = (string)application.WindowManager.CreatedWindows["Contact_ListView$View"].ViewModelManager.Values["listViewDataSourceFilterString"];
+                // an enum value's caption, localized by the editor's event, in the view mode getter
+                MobileWindow detailWindow = application.WindowManager.CreatedWindows["Contact_DetailView$View"];
+                var priority = (MobileEnumPropertyEditor)((DetailView)detailWindow.View).FindItem("Priority");
+                priority.CustomizeLocalizedValue += (sender, e) => e.LocalizedValue = "Don't know";
+                priority.ReadValue();
+                enumGetter = JObject.Parse(JsonSerializationHelper.Serialize(detailWindow.ViewModelManager.Properties["PriorityDataSource"]));
             }
             Dictionary<string, JObject> views = config["views"].Cast<JObject>().ToDictionary(v => (string)v["id"]);
 
@@ -69,6 +81,14 @@ namespace Mobile.Tests {
             Assert.Contains("SwitchToEditMode", Components(sampleView["components"]).First(c => (string)c["id"] == "Edit").ToString());
             Assert.Equal("shortDate", (string)Components(edit["components"]).First(c => (string)c["id"] == "Birthday")["displayFormat"]);
 
+            // a caption with an apostrophe is escaped inside the script strings it enters
+            Func<JContainer, string> scripts = view => string.Join("\n", view.Descendants().OfType<JValue>().Select(v => (string)v));
+            Assert.Contains(@"return 'Ann\u0027s contacts'", scripts(list));
+            Assert.Contains(@"return 'Contact\u0027s card'", scripts(views["Contact_DetailView$View"]));
+            Assert.Contains(@"'Department\u0027s staff'", scripts(views["Department_DetailView$Edit"]));
+            Assert.Contains(@"{text:'Owner\u0027s sample'}", scripts(views["Sample_DetailView$View"]));
+            Assert.Contains(@"text:'Don\u0027t know'", scripts(enumGetter));
+
             // commands New/Delete in the list view, Edit in the detail view, Save in the edit view
             Func<JObject, IEnumerable<string>> commands = view => view["commands"].Select(c => (string)c["id"]);
             Assert.Contains("New", commands(list));
@@ -94,7 +114,7 @@ namespace Mobile.Tests {
         class SampleModule : ModuleBase {
             public SampleModule() { AdditionalExportedTypes.Add(typeof(Sample)); }
         }
-        [DevExpress.Xpo.NonPersistent]
+        [DevExpress.Xpo.NonPersistent, System.ComponentModel.DisplayName("Owner's sample")]
         public class Sample : DevExpress.Persistent.BaseImpl.BaseObject {
             public string Notes { get; set; }
             [System.ComponentModel.PasswordPropertyText(true)]

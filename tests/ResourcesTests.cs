@@ -29,6 +29,8 @@ namespace Mobile.Tests {
             Assert.True(handler.NeedRedirect("/Static/16.1.5.0/js/app.js", out redirect));
             Assert.Equal("/Static/17.2.4.0/js/app.js", redirect);
             Assert.False(handler.NeedRedirect("/Static/17.2.4.0/Index.html", out redirect));
+            // a path with no version at all is not sent back to itself
+            Assert.False(handler.NeedRedirect("/Static/js/app.js", out redirect));
         }
 
         [Fact]
@@ -44,6 +46,7 @@ namespace Mobile.Tests {
             response = Get(handler, "/Static/17.2.4.0/no/such/file.js", body);
             Assert.Equal(404, response.StatusCode);
             Assert.Equal("", body.ToString());
+            Assert.Null(MobileResourcesHttpHandlerHelper.ReadResourceStringFromCurrentAssembly("DevExpress.ExpressApp.Mobile.Resources.no.such.js"));
         }
 
         [Fact]

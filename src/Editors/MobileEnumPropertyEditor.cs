@@ -48,7 +48,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors
                     ReturnExpr = String.Format(
                         @"{{img:'{0}', text:'{1}'}}",
                         ImageHelper.GetImageBase64(imageName),
-                        localizedValue)
+                        System.Web.HttpUtility.JavaScriptStringEncode(localizedValue))
                 };
                 LogicCase @case = new LogicCase() { ValueExpr = val == null ? "null" : ((int)val).ToString(), Calls = new LogicCall[] { @event } };
                 cases.Add(@case);

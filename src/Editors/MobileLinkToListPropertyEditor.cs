@@ -53,7 +53,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors
                                 },
                                 new LogicParameter(){
                                     Name = "ListViewCaption",
-                                    ValueExpr = "'" + e.LocalizedValue + "'"
+                                    ValueExpr = "'" + System.Web.HttpUtility.JavaScriptStringEncode(e.LocalizedValue) + "'"
                                 }}
                         }}
                     );

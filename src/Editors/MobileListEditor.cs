@@ -219,6 +219,12 @@ namespace DevExpress.ExpressApp.Mobile.Editors
                 safeExecutor.Dispose(rowItem);
                 rowItem = null;
             }
+            if (groupItem != null)
+            {
+                SafeExecutor safeExecutor = new SafeExecutor(this);
+                safeExecutor.Dispose(groupItem);
+                groupItem = null;
+            }
             if (viewModelManager != null)
             {
                 viewModelManager.ViewModelRestored -= ViewModelManager_ViewModelRestored;

@@ -58,7 +58,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors {
             foreach (LookupItem item in DataSource) {
                 LogicEvent logicEvent = new LogicEvent() {
                     Flow = LogicEventFlow.Return,
-                    ReturnExpr = string.Format("{{text:'{0}'}}", item.Title)
+                    ReturnExpr = string.Format("{{text:'{0}'}}", System.Web.HttpUtility.JavaScriptStringEncode(item.Title))
                 };
                 LogicCase logicCase = new LogicCase() {
                     ValueExpr = item != null ? "'" + item.Value + "'" : "null",

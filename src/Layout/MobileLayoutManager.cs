@@ -126,8 +126,8 @@ namespace DevExpress.ExpressApp.Mobile.Layout{
                 }
                 mainLayout.Style["width"] = "100%";
             }
-            OnLayoutCreated();
             components = mainLayout;
+            OnLayoutCreated();
             return mainLayout;
         }
         public Component LayoutItem(IModelNode layoutNode, ViewItemsCollection detailViewItems) {

@@ -54,7 +54,7 @@ namespace DevExpress.ExpressApp.Mobile.MobileModel {
         [JsonProperty(PropertyName = "data")]
         public object Data {
             get {
-                return TryGetValue<string>("data");
+                return TryGetValue<object>("data");
             }
             set {
                 this["data"] = value;

@@ -65,8 +65,9 @@ namespace DevExpress.ExpressApp.Mobile.ResourcesHttpHandler {
             }
         }
         protected virtual byte[] DownloadData(string url) {
-            WebClient webClient = new WebClient();
-            return webClient.DownloadData(url);
+            using (WebClient webClient = new WebClient()) {
+                return webClient.DownloadData(url);
+            }
         }
 
         protected virtual bool TryReadResourceFromCache(string resourceName, out byte[] contents) {

@@ -70,7 +70,7 @@ namespace DevExpress.ExpressApp.Mobile.Services {
                     }
                 }
                 XNamespace gap = "http://phonegap.com/ns/1.0";
-                var solidBrush = new SolidBrush(image.GetPixel(0, 0));
+                using(var solidBrush = new SolidBrush(image.GetPixel(0, 0)))
                 foreach(var splashEl in config.Root.Elements(gap + "splash")) {
                     var width = splashEl.Attribute("width");
                     var height = splashEl.Attribute("height");
@@ -82,7 +82,7 @@ namespace DevExpress.ExpressApp.Mobile.Services {
                         using(var splash = new Bitmap(splashWidth, splashHeight, PixelFormat.Format24bppRgb)) {
                             using(Graphics g = Graphics.FromImage(splash)) {
                                 g.FillRectangle(solidBrush, 0, 0, splashWidth, splashHeight);
-                                g.CompositingMode = CompositingMode.SourceCopy;
+                                g.CompositingMode = CompositingMode.SourceOver;
                                 g.CompositingQuality = CompositingQuality.HighQuality;
                                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                                 g.SmoothingMode = SmoothingMode.HighQuality;
@@ -126,7 +126,7 @@ namespace DevExpress.ExpressApp.Mobile.Services {
             int prefixStart = encodedImage.IndexOf(",") + 1;
             var imageBytes = Convert.FromBase64String(encodedImage.Substring(prefixStart));
             if(!encodedImage.StartsWith("data:image/png;")) {
-                var img = Image.FromStream(new MemoryStream(imageBytes));
+                using(var img = Image.FromStream(new MemoryStream(imageBytes)))
                 using(var stream = new MemoryStream()) {
                     img.Save(stream, ImageFormat.Png);
                     byte[] result = new byte[stream.Length];

@@ -69,7 +69,7 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
                     ModelProperty parameter = manager.RegisterParameter("ListViewCaption", null);
                     parameter.DefaultValue = null;
                     ModelProperty captionProperty = manager.RegisterProperty("ListViewCaptionData");
-                    captionProperty.Getter = string.Format("if($model.ListViewCaption != null) {{ return $model.ListViewCaption; }} return '{0}' ", captionArgs.LocalizedValue);
+                    captionProperty.Getter = string.Format("if($model.ListViewCaption != null) {{ return $model.ListViewCaption; }} return '{0}' ", System.Web.HttpUtility.JavaScriptStringEncode(captionArgs.LocalizedValue));
                     captionPart = manager.BindToModel(captionProperty.Name);
                 }
                 if(view is DetailView) {
@@ -88,7 +88,7 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
                         // The generated getter returns the formatted object caption when a current
                         // object exists and the caption is non-empty. Otherwise it returns the
                         // localized view caption.
-                        captionProperty.Getter = string.Format("if($model.CurrentObject) {{ var result = '{0}'; if(result) return result; }} return '{1}' ", objectCaption, defaultCaptionArgs.LocalizedValue);
+                        captionProperty.Getter = string.Format("if($model.CurrentObject) {{ var result = '{0}'; if(result) return result; }} return '{1}' ", objectCaption, System.Web.HttpUtility.JavaScriptStringEncode(defaultCaptionArgs.LocalizedValue));
                         captionPart = manager.BindToModel(captionProperty.Name);
                     }
                     else {

@@ -234,8 +234,8 @@ namespace DevExpress.ExpressApp.Mobile.Templates {
 		public string GetCaption(ActionBase action) {
 			ActionItemPaintStyle paintStyle = GetPaintStyle(action.PaintStyle);
 			if(paintStyle == ActionItemPaintStyle.Caption
-				|| paintStyle == ActionItemPaintStyle.Image
-				|| paintStyle == ActionItemPaintStyle.CaptionAndImage && string.IsNullOrEmpty(action.ImageName)) {
+				|| paintStyle == ActionItemPaintStyle.CaptionAndImage
+				|| paintStyle == ActionItemPaintStyle.Image && string.IsNullOrEmpty(action.ImageName)) {
 				var args = new LocalizeActionPropertyEventArgs("Caption", action.Caption, action);
 				OnCustomizeLocalization(args);
 				return args.LocalizedValue;
@@ -250,12 +250,13 @@ namespace DevExpress.ExpressApp.Mobile.Templates {
 				var args = new LocalizeChoiceActionItemPropertyEventArgs("Caption", choiceActionItem.Caption, action, choiceActionItem);
 				OnCustomizeLocalization(args);
 				if(choiceActionItem.Items.Count > 0) {
-					ActionSheet childActionSheet = CreateActionSheets(action, choiceActionItem.Items, args.LocalizedValue).First();
+					List<ActionSheet> childActionSheets = CreateActionSheets(action, choiceActionItem.Items, args.LocalizedValue);
+					ActionSheet childActionSheet = childActionSheets.Last();
 					childActionSheet.Id = actionParameter.Id + "ActionSheet";
 					var visibilitypropertyName = viewModel.RegisterProperty(actionParameter.Id + "ActionSheetVisibleItem");
 					visibilitypropertyName.DefaultValue = false;
 					childActionSheet.Visible = viewModel.BindToModel(visibilitypropertyName.Name);
-					actionSheets.Add(childActionSheet);
+					actionSheets.AddRange(childActionSheets);
 				}
 				actionParameters.Add(actionParameter);
 			}

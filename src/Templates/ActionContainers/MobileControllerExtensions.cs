@@ -20,6 +20,7 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
 
     public class MobileControllerExtensionsHelper {
         private static MobileControllerExtensionsHelper instance;
+        private static readonly object instanceLocker = new object();
 
         /// <summary>
         /// Keyed by action instance. Entries are never removed, so each action's conditions stay
@@ -28,12 +29,14 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
         private Dictionary<ActionBase, List<string>> actionsVisibleConditions = new Dictionary<ActionBase, List<string>>();
 
         public void AddVisibleCondition(ActionBase action, string condition) {
-            List<string> items;
-            if (!actionsVisibleConditions.TryGetValue(action, out items)) {
-                items = new List<string>();
-                actionsVisibleConditions[action] = items;
+            lock (actionsVisibleConditions) {
+                List<string> items;
+                if (!actionsVisibleConditions.TryGetValue(action, out items)) {
+                    items = new List<string>();
+                    actionsVisibleConditions[action] = items;
+                }
+                items.Add(condition);
             }
-            items.Add(condition);
         }
 
         /// <summary>
@@ -42,8 +45,10 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
         /// </summary>
         public List<string> GetVisibleConditions(ActionBase action) {
             List<string> result;
-            if (!actionsVisibleConditions.TryGetValue(action, out result)) {
-                result = new List<string>();
+            lock (actionsVisibleConditions) {
+                if (!actionsVisibleConditions.TryGetValue(action, out result)) {
+                    result = new List<string>();
+                }
             }
             return result;
         }
@@ -53,10 +58,12 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
         /// </summary>
         public static MobileControllerExtensionsHelper Instance {
             get {
-                if (instance == null) {
-                    instance = new MobileControllerExtensionsHelper();
+                lock (instanceLocker) {
+                    if (instance == null) {
+                        instance = new MobileControllerExtensionsHelper();
+                    }
+                    return instance;
                 }
-                return instance;
             }
         }
     }
