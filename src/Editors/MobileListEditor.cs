@@ -43,16 +43,16 @@ namespace DevExpress.ExpressApp.Mobile.Editors
         
         private void RestoreSelectedObjects(IEnumerable<object> selectedItems)
         {
-            ArrayList _selectedObjects = new ArrayList();
+            ArrayList restoredObjects = new ArrayList();
             foreach (IDictionary<string, object> item in selectedItems)
             {
                 object selectedObject = GlobalModelManager.GetObjectByKey(collectionSource.ObjectSpace, ObjectTypeInfo, item);
                 if (selectedObject != null)
                 {
-                    _selectedObjects.Add(selectedObject);
+                    restoredObjects.Add(selectedObject);
                 }
             }
-            selectedObjects = _selectedObjects;
+            selectedObjects = restoredObjects;
             OnSelectionChanged();
         }
 

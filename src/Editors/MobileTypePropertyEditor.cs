@@ -88,10 +88,10 @@ namespace DevExpress.ExpressApp.Mobile.Editors {
         /// and the label binds to its text member, so the shown title follows the current value.
         /// </summary>
         protected override void ReadViewModeValueCore() {
-            string description = PropertyName.ToClientIdentifier() + "DataSource";
-            CalculatedField rule = RegisterProperty(description);
+            string propertyName = PropertyName.ToClientIdentifier() + "DataSource";
+            CalculatedField rule = RegisterProperty(propertyName);
             rule.Getter = CreateRuleGetter();
-            ((Label)Control).Text = BindToProperty(description + ".text");
+            ((Label)Control).Text = BindToProperty(propertyName + ".text");
         }
         /// <summary>
         /// The lookup's title and value members match the item fields, and the control is read-only

@@ -19,14 +19,14 @@ namespace DevExpress.ExpressApp.Mobile.ResourcesHttpHandler {
 
                 string absoluteFileLocation = Path.Combine(mobileStaticFilesLocationDirectoryFullName, alteredResourceFileName);
 
-                string[] locationCadidates = {
+                string[] locationCandidates = {
                         absoluteFileLocation
                 };
 
-                foreach (string locationCadidate in locationCadidates) {
-                    FileInfo f = new FileInfo(locationCadidate);
+                foreach (string locationCandidate in locationCandidates) {
+                    FileInfo f = new FileInfo(locationCandidate);
                     if (f.Exists && (f.FullName.StartsWith(mobileStaticFilesLocationDirectoryFullName))) {
-                        contents = File.ReadAllBytes(locationCadidate);
+                        contents = File.ReadAllBytes(locationCandidate);
                         return true;
                     }
                 }

@@ -63,9 +63,9 @@ namespace DevExpress.ExpressApp.Mobile.Services {
                 }
             }
             catch( Exception e ) {
-                string main = "Cannot build a mobile application due to the following error: " + e.Message;
+                string message = "Cannot build a mobile application due to the following error: " + e.Message;
                 Tracer.LogError( e );
-                throw new WebFaultException<string>( main, HttpStatusCode.InternalServerError );
+                throw new WebFaultException<string>( message, HttpStatusCode.InternalServerError );
             }
         }
         public string Log() {

@@ -183,9 +183,9 @@ namespace DevExpress.ExpressApp.Mobile.Services {
                 }
             }
             foreach (KeyValuePair<string, JToken> item in token) {
-                JObject item2 = item.Value as JObject;
-                if (item2 != null) {
-                    RemoveAll(item2, names);
+                JObject childObject = item.Value as JObject;
+                if (childObject != null) {
+                    RemoveAll(childObject, names);
                 }
 
             }

@@ -5,22 +5,22 @@ using DevExpress.ExpressApp.Editors;
 namespace DevExpress.ExpressApp.Mobile.SystemModule {
     public static class ViewExtensions {
         public static ViewEditMode GetViewEditMode(this View view) {
-            var realSender = ViewEditMode.View;
+            var viewEditMode = ViewEditMode.View;
 
             if (view is DetailView) {
-                realSender = ((DetailView)view).ViewEditMode;
+                viewEditMode = ((DetailView)view).ViewEditMode;
             }
-            return realSender;
+            return viewEditMode;
         }
         public static string CreateViewShortcut(this View view) {
             var result = new WindowShortcut(view.Id, view.GetViewEditMode()).ToString();
-            var lview = view as ListView;
+            var listView = view as ListView;
 
-            if (lview != null) {
-                if (lview.CollectionSource is LookupEditPropertyCollectionSource) {
+            if (listView != null) {
+                if (listView.CollectionSource is LookupEditPropertyCollectionSource) {
                     result += '$' + typeof(LookupEditPropertyCollectionSource).Name;
-                    result += "_" + ((LookupEditPropertyCollectionSource)(lview.CollectionSource)).DataSourcePropertyIsNullMode;
-                } else if (lview.CollectionSource is PropertyCollectionSource) {
+                    result += "_" + ((LookupEditPropertyCollectionSource)(listView.CollectionSource)).DataSourcePropertyIsNullMode;
+                } else if (listView.CollectionSource is PropertyCollectionSource) {
                     result += '$' + typeof(PropertyCollectionSource).Name;
                 }
             }

@@ -20,14 +20,14 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
 					if(detailView != null) {
 						WindowManager windowManager = ((MobileApplication)Application).WindowManager;
 						DC.ITypeInfo typeInfo = view.ObjectTypeInfo;
-						var keyKind = new Dictionary<string, string>();
+						var windowIdsByType = new Dictionary<string, string>();
 						string detailViewWindowId = windowManager.CreateWindow(detailView, DevExpress.ExpressApp.Editors.ViewEditMode.View);
-						keyKind.Add("XafDataService." + typeInfo.FullName.ToClientIdentifier(), detailViewWindowId);
+						windowIdsByType.Add("XafDataService." + typeInfo.FullName.ToClientIdentifier(), detailViewWindowId);
 						foreach(DC.ITypeInfo descendant in typeInfo.Descendants) {
 							detailViewWindowId = windowManager.CreateWindow(Application.FindModelView(Application.FindDetailViewId(descendant.Type)), DevExpress.ExpressApp.Editors.ViewEditMode.View);
-							keyKind.Add("XafDataService." + descendant.FullName.ToClientIdentifier(), detailViewWindowId);
+							windowIdsByType.Add("XafDataService." + descendant.FullName.ToClientIdentifier(), detailViewWindowId);
 						}
-						string windowIdScript = JsonSerializationHelper.Serialize(keyKind, null);
+						string windowIdScript = JsonSerializationHelper.Serialize(windowIdsByType, null);
 						const string windowIdVar = "windowId";
 						string script = string.Format("var dictionary = {0}; var {1} = dictionary[$data.__metadata.type]; {2}", windowIdScript, windowIdVar, MobileModificationsController.GetNavigateToWindowLogic(windowIdVar, "$data", typeInfo.KeyMember));
 						ProcessCurrentObjectAction.RegisterClientScriptOnExecute("NavigateToViewScript", script);

@@ -23,13 +23,13 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
                 var propertyEditors = View.GetItems<MobilePropertyEditor>();
                 foreach(var propertyEditor in propertyEditors) {
                     if(propertyEditor.ImmediatePostData) {
-                        var immediatePostDatattModelProperty = window.ViewModelManager.RegisterProperty("CurrentObject_" + propertyEditor.PropertyName.ToClientIdentifier() + "ImmediatePostDataWatcher");
-                        ((MobileWindowTemplate)window.Template).RegisterClientScriptOnShow("Initialize" + immediatePostDatattModelProperty.Name, viewModelManager.BindToModel(immediatePostDatattModelProperty.Name));
+                        var immediatePostDataModelProperty = window.ViewModelManager.RegisterProperty("CurrentObject_" + propertyEditor.PropertyName.ToClientIdentifier() + "ImmediatePostDataWatcher");
+                        ((MobileWindowTemplate)window.Template).RegisterClientScriptOnShow("Initialize" + immediatePostDataModelProperty.Name, viewModelManager.BindToModel(immediatePostDataModelProperty.Name));
                         string lastPartOfPropertyPath = null;
                         if(propertyEditor.MemberInfo.MemberTypeInfo.KeyMember != null) {
                             lastPartOfPropertyPath = "." + propertyEditor.MemberInfo.MemberTypeInfo.KeyMember.Name;
                         }
-                        immediatePostDatattModelProperty.Getter = FunctionsManager.GetMethodFromJScript(String.Format(@"
+                        immediatePostDataModelProperty.Getter = FunctionsManager.GetMethodFromJScript(String.Format(@"
                                 var oldValuesPropertyString = JSON.stringify({3});
                                 if(!!{0}) {{
                                     if(typeof {0}.{1} === 'object' && !!{0}.{1}){{

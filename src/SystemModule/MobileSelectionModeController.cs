@@ -17,8 +17,8 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
                 else {
                     selectionModeModel.DefaultValue = "none";
                 }
-                var selectionModeModelModelPath = viewModelManager.BindToModel(selectionModeModel.Name);
-                control.SelectionMode = selectionModeModelModelPath;
+                var selectionModeModelPath = viewModelManager.BindToModel(selectionModeModel.Name);
+                control.SelectionMode = selectionModeModelPath;
                 control.OnItemHold = FunctionsManager.GetMethodFromJScript(string.Format(@"{0} = ({0} == 'multiple' ? 'none' : 'multiple'); 
                                     if({0} =='multiple') {{
                                           if (!$model.IsGrouped){{
@@ -36,7 +36,7 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
                                     }}
                                     else {{
                                         $model.SelectedItems = [];
-                                    }}", selectionModeModelModelPath));
+                                    }}", selectionModeModelPath));
             }
         }
     }

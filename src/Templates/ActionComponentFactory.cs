@@ -106,12 +106,12 @@ namespace DevExpress.ExpressApp.Mobile.Templates {
 			if(!String.IsNullOrEmpty(action.ConfirmationMessage)) {
 				var confirmationMessageName = action.Id.ToClientIdentifier() + "ConfirmationMessage";
 				var calls = executeAction.Logic.Calls;
-				var visibilityPropertyName = viewModel.BindToModel("ActionConfirmationMessages." + confirmationMessageName, action.GetFormattedConfirmationMessage());
+				var confirmationMessageBinding = viewModel.BindToModel("ActionConfirmationMessages." + confirmationMessageName, action.GetFormattedConfirmationMessage());
 				if(calls != null) {
 					LocalizeActionPropertyEventArgs args = new LocalizeActionPropertyEventArgs("Caption", action.Caption, action);
 					OnCustomizeLocalization(args);
 					executeAction.Logic.Calls = new LogicCall[] {
-						new LogicShowConfirmationDialog(){ Message = "=" + visibilityPropertyName, 
+						new LogicShowConfirmationDialog(){ Message = "=" + confirmationMessageBinding, 
 							Title = args.LocalizedValue, YesNext = calls, YesText= "=DevExpress.localization.message.format('Yes')", 
 							NoText = "=DevExpress.localization.message.format('No')"  } };
 				}
@@ -253,9 +253,9 @@ namespace DevExpress.ExpressApp.Mobile.Templates {
 					List<ActionSheet> childActionSheets = CreateActionSheets(action, choiceActionItem.Items, args.LocalizedValue);
 					ActionSheet childActionSheet = childActionSheets.Last();
 					childActionSheet.Id = actionParameter.Id + "ActionSheet";
-					var visibilitypropertyName = viewModel.RegisterProperty(actionParameter.Id + "ActionSheetVisibleItem");
-					visibilitypropertyName.DefaultValue = false;
-					childActionSheet.Visible = viewModel.BindToModel(visibilitypropertyName.Name);
+					var visibilityProperty = viewModel.RegisterProperty(actionParameter.Id + "ActionSheetVisibleItem");
+					visibilityProperty.DefaultValue = false;
+					childActionSheet.Visible = viewModel.BindToModel(visibilityProperty.Name);
 					actionSheets.AddRange(childActionSheets);
 				}
 				actionParameters.Add(actionParameter);
@@ -292,8 +292,8 @@ namespace DevExpress.ExpressApp.Mobile.Templates {
 				@switch.Expr = hideCondition;
 				var @case = new LogicCase();
 				@case.ValueExpr = "true";
-				var @setResulttoFalse = new LogicSetValue() { LeftExpr = "result", ValueExpr = "false" };
-				@case.Calls = new LogicCall[] { setResulttoFalse };
+				var setResultToFalse = new LogicSetValue() { LeftExpr = "result", ValueExpr = "false" };
+				@case.Calls = new LogicCall[] { setResultToFalse };
 				@switch.Cases = new LogicCase[] { @case };
 				var notHidden = new LogicSetValue() { LeftExpr = "result", ValueExpr = "true" };
 				@switch.Otherwise = new LogicCall[] { notHidden };

@@ -90,14 +90,14 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
                                         continue;
                                     }
                                     ViewShortcut shortcut = (ViewShortcut)item.Data;
-                                    string view = null;
+                                    string windowId = null;
                                     // A client window is created only while the client application
-                                    // is being built. Otherwise view stays null.
+                                    // is being built. Otherwise windowId stays null.
                                     if(app.ClientApplicationCreating) {
                                         DevExpress.ExpressApp.Model.IModelView modelView = app.Model.Views[shortcut.ViewId];
-                                        view = app.WindowManager.CreateWindow(modelView, ViewEditMode.View);
+                                        windowId = app.WindowManager.CreateWindow(modelView, ViewEditMode.View);
                                     }
-                                    NavigationItemGlobalModelExtender extender = new NavigationItemGlobalModelExtender(item, view, app, singleChoiceAction);
+                                    NavigationItemGlobalModelExtender extender = new NavigationItemGlobalModelExtender(item, windowId, app, singleChoiceAction);
                                     extender.CustomizeLocalizedValue += new EventHandler<LocalizeValueEventArgs>(extender_CustomizeLocalization);
                                     MobileModel.Command command = extender.CreateCommand();
                                     // Items outside the default group get the group caption
@@ -111,7 +111,7 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
                                     // becomes the default view.
                                     if(singleChoiceAction.SelectedItem != null) {
                                         if(shortcut.ViewId == ((ViewShortcut)singleChoiceAction.SelectedItem.Data).ViewId) {
-                                            result.DefaultView = view;
+                                            result.DefaultView = windowId;
                                         }
                                     }
                                     else {

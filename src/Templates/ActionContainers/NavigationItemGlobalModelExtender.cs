@@ -14,28 +14,28 @@ namespace DevExpress.ExpressApp.Mobile.Templates.ActionContainers {
         private string windowId;
         private MobileApplication application;
         private SingleChoiceAction action;
-        private string itemIdPrefix;
+        private string activePropertyName;
         public NavigationItemGlobalModelExtender(ChoiceActionItem actionItem, string windowId,
                                                 MobileApplication application, SingleChoiceAction action) {
             this.actionItem = actionItem;
-            this.itemIdPrefix = actionItem.Id.ToClientIdentifier() + "_Active";
+            this.activePropertyName = actionItem.Id.ToClientIdentifier() + "_Active";
             this.windowId = windowId;
             this.application = application;
             this.action = action;
-            action.ItemsChanged += NavigationItemObserver_ItemsChanged;
+            action.ItemsChanged += Action_ItemsChanged;
         }
-        private void NavigationItemObserver_ItemsChanged(object sender, ItemsChangedEventArgs e) {
-            application.GlobalModelManager.UpdatePropertyValue(itemIdPrefix, (bool)actionItem.Active & (bool)actionItem.Enabled);
+        private void Action_ItemsChanged(object sender, ItemsChangedEventArgs e) {
+            application.GlobalModelManager.UpdatePropertyValue(activePropertyName, (bool)actionItem.Active & (bool)actionItem.Enabled);
         }
         public Command CreateCommand() {
             var propEventArgs = new LocalizeChoiceActionItemPropertyEventArgs("Caption", actionItem.Caption, action, actionItem);
             OnCustomizeLocalization(propEventArgs);
             var result = new Command();
             result.Id = windowId;
-            result.Icon = ImageHelper.GetImageBase64(actionItem.ImageName); ;
+            result.Icon = ImageHelper.GetImageBase64(actionItem.ImageName);
             result.Title = propEventArgs.LocalizedValue;
-            application.GlobalModelManager.RegisterProperty(itemIdPrefix);
-            result.Visible = "=" + application.GlobalModelManager.BindToModel(itemIdPrefix, (bool)actionItem.Active & (bool)actionItem.Enabled);
+            application.GlobalModelManager.RegisterProperty(activePropertyName);
+            result.Visible = "=" + application.GlobalModelManager.BindToModel(activePropertyName, (bool)actionItem.Active & (bool)actionItem.Enabled);
             var shortcut = actionItem.Data as ViewShortcut;
             if (shortcut != null) {
                 if ((String.IsNullOrEmpty(shortcut.ObjectClassName) || String.IsNullOrEmpty(shortcut.ObjectKey))) {
