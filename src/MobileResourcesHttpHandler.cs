@@ -24,7 +24,7 @@ namespace DevExpress.ExpressApp.Mobile {
         /// setting.
         /// </summary>
         static MobileResourcesHttpHandler() {
-            DevExpress.Persistent.Base.ValueManager.ValueManagerType = typeof(DevExpress.ExpressApp.DataService.WcfInstanceContextValueManager<>).GetGenericTypeDefinition();
+            DevExpress.Persistent.Base.ValueManager.ValueManagerType = typeof(DevExpress.ExpressApp.DataService.WcfInstanceContextValueManager<>);
         }
         /// <summary>
         /// Creates the application of type T with its parameterless constructor on first read, then

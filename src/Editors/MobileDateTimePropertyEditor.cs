@@ -55,7 +55,7 @@ namespace DevExpress.ExpressApp.Mobile.Editors
                 case "monthandyear":
                     return "date";
                 case "longdatelongtime":
-                case "shortDateShortTime":
+                case "shortdateshorttime":
                 case "datetime-local":
                     return "datetime";
                 default:
@@ -151,9 +151,8 @@ namespace DevExpress.ExpressApp.Mobile.Editors
         /// DateTime or the cast throws.
         /// </summary>
         private static DateTime RemoveMilliseconds(object controlValue) {
-            DateTime dt = (DateTime)controlValue;
             DateTime date = (DateTime)controlValue;
-            return dt.AddMilliseconds(-date.Millisecond).ToUniversalTime();
+            return date.AddMilliseconds(-date.Millisecond).ToUniversalTime();
         }
         /// <summary>
         /// When the client returns a value equal to the property value except for milliseconds, the

@@ -37,8 +37,7 @@ namespace DevExpress.ExpressApp.Mobile.Services {
         private string GetTheme(bool phonegap) {
             string pureAppConfigTemplate = MobileModelBuilder.GetAppConfigTemplate();
 	        JObject appConfig = ( JObject ) JObject.Parse( pureAppConfigTemplate )[ "theme" ] ?? new JObject();
-	        var returnVal = ThemeBuilder.GetTheme(appConfig, phonegap);
-            return returnVal;
+	        return ThemeBuilder.GetTheme(appConfig, phonegap);
         }
         protected virtual T CreateApplication() {
             return XafDataService<T>.CreateApplication();
@@ -54,7 +53,7 @@ namespace DevExpress.ExpressApp.Mobile.Services {
         public virtual Stream AppConfig(string dataServiceUrl) {
             try {
                 string json;
-                using(var mobileApplication = ( MobileApplication ) CreateApplication()) {
+                using(var mobileApplication = CreateApplication()) {
                     json = JsonSerializationHelper.Serialize(mobileApplication.GetClientApplicationModel(dataServiceUrl));
 	                if( WebOperationContext.Current != null ) {
 	                	WebOperationContext.Current.OutgoingResponse.ContentType = "application/json; charset=utf-8";
@@ -83,7 +82,7 @@ namespace DevExpress.ExpressApp.Mobile.Services {
         public Stream PhoneGapConfig(string dataServiceUrl) {
             try {
                 var result = new MemoryStream();
-                using (var mobileApplication = (MobileApplication)CreateApplication()) {
+                using (var mobileApplication = CreateApplication()) {
                 	string json = JsonSerializationHelper.Serialize(mobileApplication.GetClientApplicationModel(dataServiceUrl));
 	                JObject appConfig = JObject.Parse(json);
 	                PhoneGapUtils.PrepareJson(appConfig);

@@ -13,7 +13,7 @@ namespace DevExpress.ExpressApp.Mobile.SystemModule {
         }
         protected override void OnActivated() {
             base.OnActivated();
-            GlobalModelManager globalModelManager = ((MobileApplication)(Application)).GlobalModelManager;
+            GlobalModelManager globalModelManager = ((MobileApplication)Application).GlobalModelManager;
             globalModelManager.RegisterProperty(new ModelProperty { Name = "ServiceUrl", Persistent = true, Type = "string" });
             globalModelManager.RegisterProperty(new ModelProperty { Name = "authenticated", Persistent = true, Type = "boolean" });
             globalModelManager.RegisterProperty(new ModelProperty { Name = "Authorization", Persistent = true, Type = "string" });
