@@ -3,7 +3,7 @@ using DevExpress.ExpressApp.Actions;
 
 namespace DevExpress.ExpressApp.Mobile.Localization {
     /// <summary>
-    /// Provides access to the string that is About to be localized, the localization result and to the Action object.
+    /// Provides access to the string that is about to be localized, the localization result and to the Action object.
     /// </summary>
     public class LocalizeActionPropertyEventArgs : LocalizeValueEventArgs {
         private ActionBase action;
@@ -18,7 +18,7 @@ namespace DevExpress.ExpressApp.Mobile.Localization {
             this.action = action;
         }
         /// <summary>
-        /// Gets the Action object, whose property is About to be localized.
+        /// Gets the Action object, whose property is about to be localized.
         /// </summary>
         /// <value>An Action object that is being localized.</value>
         public ActionBase Action {
@@ -26,7 +26,7 @@ namespace DevExpress.ExpressApp.Mobile.Localization {
         }
     }
     /// <summary>
-    /// Provides access to the string that is About to be localized, the localization result and to the ActionItem object.
+    /// Provides access to the string that is about to be localized, the localization result and to the ActionItem object.
     /// </summary>
     public class LocalizeChoiceActionItemPropertyEventArgs : LocalizeActionPropertyEventArgs {
         private ChoiceActionItem actionItem;
@@ -42,7 +42,7 @@ namespace DevExpress.ExpressApp.Mobile.Localization {
             this.actionItem = actionItem;
         }
         /// <summary>
-        /// Gets the ActionItem object, whose property is About to be localized.
+        /// Gets the ActionItem object, whose property is about to be localized.
         /// </summary>
         /// <value>An ChoiceActionItem object that is being localized.</value>
         public ChoiceActionItem ActionItem {

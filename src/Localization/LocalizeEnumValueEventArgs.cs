@@ -2,8 +2,8 @@ using System;
 
 namespace DevExpress.ExpressApp.Mobile.Localization {
     /// <summary>
-    /// Provides access to the string that is About to be localized, the localization result and to the values of
-    /// the enumeration type that is About to be localized.
+    /// Provides access to the string that is about to be localized, the localization result and to the values of
+    /// the enumeration type that is about to be localized.
     /// </summary>
     public class LocalizeEnumValueEventArgs : LocalizeValueEventArgs {
         private System.Type enumType;

@@ -2,7 +2,7 @@ using DevExpress.ExpressApp.Model.Core;
 
 namespace DevExpress.ExpressApp.Mobile.Localization {
     /// <summary>
-    /// Provides access to the model node that is being localized, as well as to the string that is About to be localized
+    /// Provides access to the model node that is being localized, as well as to the string that is about to be localized
     /// and to the localization result.
     /// </summary>
     public class LocalizeModelValueEventArgs : LocalizeValueEventArgs {
@@ -18,7 +18,7 @@ namespace DevExpress.ExpressApp.Mobile.Localization {
             this.node = node;
         }
         /// <summary>
-        /// Gets the node that is About to be localized.
+        /// Gets the node that is about to be localized.
         /// </summary>
         /// <value>A ModelNode object that specifies the node being localized.</value>
         public ModelNode Node {
@@ -26,7 +26,7 @@ namespace DevExpress.ExpressApp.Mobile.Localization {
         }
     }
     /// <summary>
-    /// Provides access to the node path and name, as well as to the string that is About to be localized
+    /// Provides access to the node path and name, as well as to the string that is about to be localized
     /// and to the localization result.
     /// </summary>
     public class LocalizeModelValueByPathEventArgs : LocalizeValueEventArgs {

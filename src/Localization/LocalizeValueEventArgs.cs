@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace DevExpress.ExpressApp.Mobile.Localization {
     /// <summary>
-    /// Provides access to the string that is About to be localized and to the localization result.
+    /// Provides access to the string that is about to be localized and to the localization result.
     /// </summary>
     public class LocalizeValueEventArgs : HandledEventArgs {
         private string localizedPropertyName;
@@ -18,7 +18,7 @@ namespace DevExpress.ExpressApp.Mobile.Localization {
             this.localizedValue = localizedValue;
         }
         /// <summary>
-        /// Gets the name of a property that is About to be localized.
+        /// Gets the name of a property that is about to be localized.
         /// </summary>
         /// <value>The name of a localized property.</value>
         public string LocalizedPropertyName {
